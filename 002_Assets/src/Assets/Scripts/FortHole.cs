@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public class attackedHole:MonoBehaviour{
+	
+	
+	public virtual void Start () {
+		
+	}
+	public virtual void Update () {
+		
+	}
+	public virtual void OnCollisionEnter(Collision e){
+		if(e.gameObject.tag=="artishell"){
+		
+		Transform parentMain=transform.parent.transform.parent;
+		attacked temp=(attacked)parentMain.gameObject.GetComponent(typeof(attacked));
+		temp.lives=0;
+		}
+	}
+	public virtual void Main(){}
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+
+[System.Serializable]
+public class bunker:MonoBehaviour{
+	public int[] bunkerVars=new int[4];
+	public Texture2D[] liveTextures;
+	public Transform[] fireObjects=new Transform[4];
+	public bool bunkerEnabled=false;
+	public bool fireProjectile=true;
+	public Material destroyedMaterial;
+	
+	public virtual void Start () {
+		fireObjects[0]=transform.FindChild("rpgLaunchPosition").transform;
+		fireObjects[0].LookAt((GameObject.Find("colliderCube")).transform);
+		
+		fireObjects[1]=transform.FindChild("lives").transform;
+		fireObjects[1].LookAt((GameObject.Find("atGun")).transform);
+		
+		fireObjects[3]=(GameObject.Find("shaftMain")).transform;
+		
+		bunkerVars[3]=(int)Time.time+Random.Range(18,25);
+		bunkerVars[1]=bunkerVars[3]+5;
+		
+		fireObjects[1].renderer.enabled=false;
+		
+		
+	}
+	public virtual void Update () {
+		bool time=true;
+		calculateLives();
+		
+		switch (!(Time.time<bunkerVars[3])) {
+			
+			case true:{
+				
+				switch (!fireObjects[1].renderer.enabled) {
+					case true:{
+						fireObjects[1].renderer.enabled=true;
+					}
+					break;
+				}
+				
+				switch (fireProjectile==time&&!(Time.time<bunkerVars[1])) {
+					
+					case true:{
+						
+						RaycastHit hit = new RaycastHit();
+						if(Physics.Raycast(fireObjects[0].position,fireObjects[0].forward,out hit,600)&&hit.collider.tag=="Player"){
+						Transform projectileObject = (Transform)Instantiate(fireObjects[2],fireObjects[0].transform.position,fireObjects[0].transform.rotation);
+						projectileObject.rigidbody.velocity=fireObjects[0].transform.forward*150;
+						Physics.IgnoreCollision(collider,projectileObject.collider);
+						bunkerVars[1]=(int)(Time.time+bunkerVars[2]);
+							}
+						bunkerEnabled=true;
+					}
+					break;
+				}
+			}
+			break;
+		}
+	}
+	public virtual void OnCollisionEnter(Collision e){
+		switch (e.gameObject.tag=="artishell"&&bunkerEnabled) {
+			
+			case true:{	
+				bunkerVars[0]-=1;
+			}
+			break;
+		}
+		
+	}
+	public virtual void calculateLives(){
+		bool time=true;
+		switch (fireProjectile) {
+		
+		case true:{
+			switch (time==(bunkerVars[0]<=6&&bunkerVars[0]>4)) {
+				
+				case true:{
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[2]);}
+				break;
+				default:{}
+				break;
+			}
+			
+			switch (time==(bunkerVars[0]<=4&&bunkerVars[0]>2)) {
+				
+				
+				case true:{
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[1]);}
+				break;
+				default:{}
+				break;
+			}
+			
+			switch (time==(bunkerVars[0]<=2&&bunkerVars[0]>0)) {
+				
+				
+				case true:{
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[0]);}
+				break;
+				default:{}
+				break;
+			}
+			
+			switch (time==bunkerVars[0]<=0) {
+				case true:{
+					Destroy(fireObjects[1].gameObject);
+					Destroy((bunker)gameObject.GetComponent(typeof(bunker)));
+					fireProjectile=false;
+					
+					artillery fortDestroyed=(artillery)fireObjects[3].gameObject.GetComponent(typeof(artillery));
+					fortDestroyed.objectsDemolished[3]++;
+					fortDestroyed.calculateFirePower(1);
+					fortDestroyed.displayScores();
+					
+					gameObject.renderer.material=destroyedMaterial;
+					
+					atDestroyBunker(fortDestroyed.level);
+				
+					Transform burning=(Transform)Instantiate(fireObjects[4],transform.position, Quaternion.identity);
+					float temp4=burning.position.y+.5f;
+					Vector3 temp3=burning.position;
+					temp3.y=temp4;
+					burning.position=temp3;
+					burning.parent=transform;
+					
+					transform.parent=null;
+					Destroy((bunker)gameObject.GetComponent(typeof(bunker)));
+				}
+				break;
+			}
+			
+		}
+			break;
+			default:{}
+			break;
+		
+		}
+		}
+	public virtual void atDestroyBunker(object level){
+		if(object.Equals(level,5)){
+			createEnemies5 createTemp=(createEnemies5)GameObject.Find("Main Camera").GetComponent(typeof(createEnemies5));
+		}
+		else if(!object.Equals(level,8)){
+			return;
+		}
+		createEnemies8 createTemp8=(createEnemies8)GameObject.Find("Main Camera").GetComponent(typeof(createEnemies8));
+	}
+	public virtual void Main(){}
+}

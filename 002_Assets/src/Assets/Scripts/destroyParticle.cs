@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class destroyParticle:MonoBehaviour{
+	
+	
+	
+	public virtual void Awake () {
+		Destroy(gameObject,15);
+	}
+	public virtual void Main(){}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class destroyRating : MonoBehaviour{
+
+	public void Start () {
+		
+		Destroy(gameObject, 3);
+		
+	}
+	
+}

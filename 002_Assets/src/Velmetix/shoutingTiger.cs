@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class shoutingTiger : MonoBehaviour {
+	
+	public AudioClip[] shoutClips=new AudioClip[2];
+	
+	void Start () {
+		
+		audio.clip=shoutClips[Random.Range(0,2)];
+		audio.Play();
+	}
+	
+	void Update () {
+		if(!audio.isPlaying){
+		Destroy(this.gameObject);
+		}
+	}	
+	
+	
+}

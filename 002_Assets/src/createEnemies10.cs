@@ -1,0 +1,94 @@
+using UnityEngine;
+
+[System.Serializable]
+public class createEnemies10 : MonoBehaviour
+{
+	public Transform[] enemyArray = new Transform[5];
+	public int[] enemyCount = new int[]{3,20};
+	public int[] altWP = new int[5];
+	public Vector3[] enemyPositions = new Vector3[2];
+	public float time;
+	
+	public Transform strategyMenu;
+	
+	public virtual void Start ()
+	{
+		Instantiate(strategyMenu,new Vector3(0.5f,0.5f,5),Quaternion.identity);
+		strategyMenu = null;
+		
+		enemyPositions = new Vector3[2]{new Vector3(1443.998f,192.2688f,1003.912f),new Vector3(67.76835f,192f,981.578f)};
+		altWP = new int[3];
+		time = Time.time + 10f;
+	}
+	
+	public virtual void Update ()
+	{
+		if(enemyCount[1] > 0){
+			if(enemyCount[0] > 0){
+				
+				if(Time.time >= time){		
+					Transform endWayPoints = null;
+					int gotAW = Random.Range(0,3);
+					int altWPSelection = -1;
+					int wpos = 0;
+					int eos = 0;
+					
+					if(altWP[gotAW] == 0){
+						altWPSelection = gotAW;
+						altWP[gotAW] = 1;
+					}
+					else{
+						for(int c = 0; c < 2; c ++){
+							if(altWP[c] == 0){
+								altWP[c] = 1;
+								altWPSelection = c;
+								break;
+							}
+						}
+					}
+					if(altWPSelection >= 0){
+						switch(altWPSelection){
+						case 0:
+							endWayPoints = enemyArray[2].transform.FindChild("wayPoints1").transform;
+							wpos = 0;
+							eos = 1;
+							break;
+						case 1:
+						case 2:
+							endWayPoints = enemyArray[2].transform.FindChild("wayPoints2").transform;
+							wpos = 1;
+							eos = 2;
+							break;
+						}
+							
+					}
+					if(altWPSelection >= 0 && enemyCount[0] > 0){
+						Transform enemy = (Transform)Instantiate(enemyArray[0],enemyPositions[wpos],Quaternion.identity);
+						enemy.parent = enemyArray[1];
+						
+						ChaseArtillery GiveWP = (ChaseArtillery)enemy.GetComponent(typeof(ChaseArtillery));
+						GiveWP.wayPoints(endWayPoints,eos,altWPSelection);
+						GiveWP.alterWP = altWPSelection;
+						enemyCount[0] = enemyCount[0] - 1;
+						enemyCount[1] = enemyCount[1] - 1;
+						altWPSelection = -1;
+						time = Time.time + 5;
+					}
+				
+				}
+				
+			}
+		}
+		else{
+			if(enemyCount[1] <= 0){
+				if(enemyArray[1].childCount <= 0){
+					if(enemyArray[3].childCount <= 0){
+						artillery youDone = (artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
+						youDone.isCompleted = 2;
+						Destroy(gameObject.GetComponent(typeof(createEnemies10)));
+					}
+				}
+			}
+		}
+	}
+}
