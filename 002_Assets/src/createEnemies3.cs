@@ -5,7 +5,7 @@ public class createEnemies3 : MonoBehaviour
 {
 	public Vector3[] enemyPositions;
 	public Transform[] enemyArray = new Transform[3];
-	public int[] enemyCount = new int[]{2,12};
+	public int[] enemyCount = new int[]{2,12,1};
 	
 	public int[] altWP = new int[5];
 	public int altWPSelection;

@@ -4,7 +4,7 @@ using UnityEngine;
 public class bunker:MonoBehaviour{
 	public int[] bunkerVars=new int[4];
 	public Texture2D[] liveTextures;
-	public Transform[] fireObjects=new Transform[4];
+	public Transform[] fireObjects=new Transform[5];
 	public bool bunkerEnabled=false;
 	public bool fireProjectile=true;
 	public Material destroyedMaterial;

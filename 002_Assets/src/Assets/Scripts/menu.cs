@@ -17,8 +17,8 @@ public class menu : MonoBehaviour{
 		Screen.autorotateToLandscapeLeft = true;
 		Screen.autorotateToLandscapeRight = true;
 				
-		if(PlayerPrefs.GetInt("levelsCompleted") == 0){
-			PlayerPrefs.SetInt("levelsCompleted", 0);
+		if(PlayerPrefs.GetInt("levelCompleted") == 0){
+			PlayerPrefs.SetInt("levelCompleted", 0);
 			PlayerPrefs.Save();
 		}
 		

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[System.Serializable]
+public class createEnemies9 : createEnemies4 {}
