@@ -40,7 +40,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
-		static string file { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ATGun", "playerprefs.txt"); } }
+		static string file { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "ATGun", "playerprefs.txt"); } }
 
 		static Dictionary<string, string> all
 		{
@@ -89,7 +89,7 @@ namespace UnityEngine
 		static HashSet<string> held = new HashSet<string>(), before = new HashSet<string>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition { get; set; }
-		public static Touch[] touches { get; set; }
+		public static Touch[] touches { get; set; } = new Touch[0];
 		public static int touchCount { get { return touches == null ? 0 : touches.Length; } }
 
 		internal static void Clear() { held.Clear(); before.Clear(); axes.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }

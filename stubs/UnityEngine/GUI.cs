@@ -94,10 +94,10 @@ namespace UnityEngine
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
 
 		// True in the frame the left button is released inside it.
-		public static bool Button(Rect r, Texture t) { return Input.GetMouseButtonUp(0) && Under(Place(r, "button", Name(t))); }
+		public static bool Button(Rect r, Texture t) { return Under(Place(r, "button", Name(t))) && Input.GetMouseButtonUp(0); }
 		public static bool Button(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
 		// True while the left button is held inside it.
-		public static bool RepeatButton(Rect r, Texture t) { return Input.GetMouseButton(0) && Under(Place(r, "repeat", Name(t))); }
+		public static bool RepeatButton(Rect r, Texture t) { return Under(Place(r, "repeat", Name(t))) && Input.GetMouseButton(0); }
 
 		public static void BeginGroup(Rect r) { origins.Push(origin); origin = new Vector2(origin.x + r.x, origin.y + r.y); }
 		public static void BeginGroup(Rect r, GUIStyle style) { BeginGroup(r); }
