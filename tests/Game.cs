@@ -34,8 +34,8 @@ static class Game
 	{
 		Start(mission + 7, mission + 7, seed);
 		Run(Frame * 3);
-		Click(Button(0));
-		Click(Button(0));
+		Press("briefingButton");
+		Press("detailsStartButton");
 		return Script<artillery>("shaftMain");
 	}
 
@@ -47,13 +47,11 @@ static class Game
 
 	public static void Step() { Engine.Frame(Frame); }
 
-	// The mouse pressed at a GUI point (from the top left) for one frame, released the next.
+	// The mouse pressed at a GUI point (from the top left) for one frame, released the next, and one frame more to show what it did.
 	public static void Click(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
-		Input.Hold("mouse 0", true);
-		Engine.Frame(Frame);
-		Input.Hold("mouse 0", false);
+		Key("mouse 0");
 		Engine.Frame(Frame);
 		Assert.Empty(Engine.Errors);
 	}
@@ -66,6 +64,9 @@ static class Game
 		Input.Hold(key, false);
 		Engine.Frame(Frame);
 	}
+
+	// Clicks the button drawn with this texture.
+	public static void Press(string texture) { Click(Engine.Drawn.Find(d => d.kind == "button" && d.text == texture)); }
 
 	public static List<GUI.Drawn> Drawn(string kind) { return Engine.Drawn.FindAll(d => d.kind == kind); }
 	public static GUI.Drawn Button(int index) { return Drawn("button")[index]; }
