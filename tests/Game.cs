@@ -10,6 +10,9 @@ static class Game
 {
 	public const float Frame = 1f / 30;
 
+	// The tests' PlayerPrefs stay apart from a player's.
+	static Game() { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "atgun-tests")); }
+
 	// A fresh start at a scene, with cleared PlayerPrefs (and the mission chosen, for scenes 7 to 19).
 	public static void Start(int scene, int startLevel = 0, int seed = 1)
 	{
