@@ -21,7 +21,7 @@ public static class Scenes
     static GameObject Prefab(string n, params Type[] comps) { var g = Obj(n); g.isPrefab = true; foreach (var t in comps) g.AddComponent(t); return g; }
     static void Box(GameObject g, float x, float y, float z) { Add<Collider>(g).size = V(x, y, z); }
     static Rigidbody Body(GameObject g, bool gravity) { var r = Add<Rigidbody>(g); r.useGravity = gravity; return r; }
-    static AudioSource Sound(GameObject g, string clip, float s, bool loop = false) { var a = Add<AudioSource>(g); a.clip = Clip(clip, s); a.loop = loop; return a; }
+    static AudioSource Sound(GameObject g, string clip, float s, bool loop = false) { var a = Add<AudioSource>(g); a.clip = Clip(clip, s); a.loop = a.playOnAwake = loop; return a; }
     static GameObject With(GameObject g, string clip, float s) { Sound(g, clip, s); return g; }
 
     public static void Build(int level)

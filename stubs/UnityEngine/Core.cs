@@ -360,6 +360,8 @@ namespace UnityEngine
 
 		internal static void Awake(Component c)
 		{
+			AudioSource a = c as AudioSource;
+			if (a != null && a.playOnAwake) a.Play();
 			MonoBehaviour m = c as MonoBehaviour;
 			if (m == null || m.awoken) return;
 			m.awoken = true;

@@ -44,7 +44,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop;
+		public bool mute, loop, playOnAwake;
 		float startedAt = -1;
 		public bool isPlaying { get { return clip != null && startedAt >= 0 && (loop || Engine.realTime - startedAt < clip.length); } }
 		public void Play() { startedAt = Engine.realTime; }

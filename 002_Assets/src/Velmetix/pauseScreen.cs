@@ -25,6 +25,7 @@ public class pauseScreen : MonoBehaviour {
 	    
 		
 		fire firing=(fire)(GameObject.Find("Sphere").GetComponent(typeof(fire)));
+		firing.fireMechanism[3]=1;
 		firing.fireObject.guiTexture.enabled=false;
 		
 		((maxRot)(GameObject.Find("shaftMain").GetComponent(typeof(maxRot)))).enabled=false;

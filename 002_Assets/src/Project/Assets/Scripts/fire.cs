@@ -64,7 +64,7 @@ public class fire : MonoBehaviour
             
         }
         
-        if((Input.GetKeyUp(KeyCode.Space) && fireMechanism[1] <= Time.time) 
+        if((Input.GetKeyUp(KeyCode.Space) && fireMechanism[1] <= Time.time && fireMechanism[3] == 0) 
             || (enableFire == someVariable && fireMechanism[1] <= Time.time))
         {
             audio.Play();

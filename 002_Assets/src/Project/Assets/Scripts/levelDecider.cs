@@ -24,7 +24,7 @@ public class levelDecider : MonoBehaviour
         ratioH                  = (Screen.height*1.0f/920);
 
         artillery mainScript    = (artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
-        scores[0]               = mainScript.objectsDemolished[2];
+        scores[0]               = mainScript.objectsDemolished[1];
         scores[1]               = mainScript.objectsDemolished[3];
         scoresP                 = scores[0].ToString();
         scoresB                 = scores[1].ToString();
