@@ -56,7 +56,8 @@ namespace UnityEngine
 			return all;
 		}
 
-		// Moves the bodies, then tells both sides of every contact that has just begun. A body rests on what has no body.
+		// Moves the bodies, then tells both sides of every contact that has just begun, what was hit first, then what moved into it.
+		// A body rests on what has no body.
 		internal static void Step()
 		{
 			List<Collider> colliders = Colliders();
@@ -94,8 +95,8 @@ namespace UnityEngine
 			touching = now;
 			foreach (KeyValuePair<Collision, Collision> c in begun)
 			{
-				Tell(c.Value.gameObject, c.Key);
 				Tell(c.Key.gameObject, c.Value);
+				Tell(c.Value.gameObject, c.Key);
 			}
 		}
 
