@@ -238,10 +238,10 @@ public static class Scenes
         var bunkerLives = Texs("bunkerLives1", "bunkerLives2", "bunkerLives3"); var ruin = new Material { name = "bunkerDestroyed" };
         for (int i = 0; i < nb; i++)
         {
-            var b = Obj("bunker" + (i + 1), bunkers, -100 + 50 * (i % 3), 2, 520 + 60 * (i / 3)); b.tag = "bunker"; Box(b, 8, 4, 8); Add<Renderer>(b);
+            var b = Obj("bunker" + (i + 1), bunkers, -300 + 40 * (i % 3), 2, 200 + 40 * (i / 3)); b.tag = "bunker"; Box(b, 8, 4, 8); Add<Renderer>(b);
             Obj("rpgLaunchPosition", b, 0, 3, 0); Add<Renderer>(Obj("lives", b, 0, 6, 0));
             var bs = Add<bunker>(b); bs.bunkerVars = new[] { 6, 0, 8, 0 }; bs.liveTextures = bunkerLives; bs.destroyedMaterial = ruin;
-            bs.fireObjects = new[] { null, null, rocket.transform, null, bunkerFire.transform }; bs.enabled = m < 11;
+            bs.fireObjects[2] = rocket.transform; bs.fireObjects[4] = bunkerFire.transform; bs.enabled = m < 11;
         }
 
         // hidden panthers in fortified buildings: walls Cube1..5, the weak front Cylinder002 facing the gun
