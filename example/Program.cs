@@ -34,8 +34,7 @@ while (!quit && (line = Console.ReadLine()) != null)
             Engine.Frame(dt);
             Input.touches = new Touch[0];
             break;
-        case "quit": quit = true; continue;
-        default: Console.WriteLine("? wait S | click X Y | key escape|space | drag DX DY | quit"); continue;
+        default: Console.WriteLine("? wait S | click X Y | key escape|space | drag DX DY"); continue;
     }
     Show(line.Trim());
 }

@@ -249,22 +249,25 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject g in Objects) g.destroyed = true;
-			Objects.Clear(); doomed.Clear(); routines.Clear(); Drawn.Clear(); Events.Clear(); Errors.Clear();
-			Physics.Clear(); Input.Clear();
+			Clear();
+			Drawn.Clear(); Events.Clear(); Errors.Clear(); Input.Clear();
 			Time.time = Time.deltaTime = fixedTime = realTime = 0;
 			Time.timeScale = 1;
-			pendingLevel = -1;
 			Application.loadedLevel = 0;
 		}
 
 		internal static void RequestLoad(int level) { pendingLevel = level; }
 
-		public static void Load(int level)
+		static void Clear()
 		{
-			foreach (GameObject g in Objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
+			foreach (GameObject g in Objects) Bury(g);
 			Objects.Clear(); doomed.Clear(); routines.Clear(); Physics.Clear();
 			pendingLevel = -1;
+		}
+
+		public static void Load(int level)
+		{
+			Clear();
 			Application.loadedLevel = level;
 			Events.Add("load " + level);
 			building = true;
@@ -313,13 +316,12 @@ namespace UnityEngine
 
 		static void Remove(Object o)
 		{
-			if (IsGone(o)) return;
+			if (o.destroyed) return;
 			GameObject g = o as GameObject;
 			if (g == null) { o.destroyed = true; ((Component)o).go.components.Remove((Component)o); return; }
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 			Bury(g);
 		}
-		static bool IsGone(Object o) { return o.destroyed; }
 		static void Bury(GameObject g)
 		{
 			g.destroyed = true;
