@@ -314,22 +314,6 @@ public class GunTests
 	}
 
 	[Fact]
-	public void Rule_ProgressIsSavedOnlyWhenHigher()
-	{
-		artillery gun = Game.Battle(3);
-		PlayerPrefs.SetInt("levelCompleted", 5);
-		gun.isCompleted = 2;
-		Game.Run(Game.Frame);
-		Assert.Equal(5, PlayerPrefs.GetInt("levelCompleted"));
-		Assert.Equal(0, Time.timeScale);
-		gun = Game.Battle(6);
-		PlayerPrefs.SetInt("levelCompleted", 5);
-		gun.isCompleted = 2;
-		Game.Run(Game.Frame);
-		Assert.Equal(6, PlayerPrefs.GetInt("levelCompleted"));
-	}
-
-	[Fact]
 	public void Rule_OutOfRangeOrOutOfStockFiresNothing()
 	{
 		artillery gun = Game.Battle(1);

@@ -24,7 +24,7 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void Job26_ProgressIsKeptWhenHigherNoPauseOverTheResultAndARatedPlayerGoesToTheMissions()
+	public void Rule_ProgressIsSavedOnlyWhenHigherNoPauseOverTheResultAndARatedPlayerGoesToTheMissions()
 	{
 		Succeed("yes", 5);
 		Assert.Equal(5, PlayerPrefs.GetInt("levelCompleted"));
