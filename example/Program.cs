@@ -8,7 +8,7 @@ bool quit = false;
 Engine.Reset();
 UnityEngine.Random.seed = 1;
 Engine.SceneLoader = Scenes.Build;
-Engine.Load(0);
+Engine.Load(args.Length > 0 ? int.Parse(args[0]) : 0);
 Engine.Frame(dt);
 Show("start");
 string line;
@@ -30,11 +30,16 @@ while (!quit && (line = Console.ReadLine()) != null)
             Press(a[1].ToLowerInvariant());
             break;
         case "drag":
-            Input.touches = new[] { new Touch { position = new Vector2(Screen.width / 2f, Screen.height / 2f), deltaPosition = new Vector2(num(1), num(2)), phase = TouchPhase.Moved } };
-            Engine.Frame(dt);
+            int frames = Math.Max(1, (int)Math.Round((a.Length > 3 ? num(3) : 0) / dt));
+            float dx = num(1) / frames, dy = num(2) / frames;
+            for (int i = 1; i <= frames; i++)
+            {
+                Input.touches = new[] { new Touch { position = new Vector2(Screen.width / 2f + dx * i, Screen.height / 2f + dy * i), deltaPosition = new Vector2(dx, dy), phase = TouchPhase.Moved } };
+                Engine.Frame(dt);
+            }
             Input.touches = new Touch[0];
             break;
-        default: Console.WriteLine("? wait S | click X Y | key escape|space | drag DX DY"); continue;
+        default: Console.WriteLine("? wait S | click X Y | key escape|space | drag DX DY [S]"); continue;
     }
     Show(line.Trim());
 }
@@ -55,6 +60,19 @@ void Show(string command)
     {
         GUIText t = g.GetComponent<GUIText>();
         if (t != null && t.enabled && !g.transform.root.gameObject.isPrefab && t.text != "") Console.WriteLine("  text " + g.name + ": " + t.text.Replace("\n", " | "));
+    }
+    foreach (GameObject g in Engine.Objects)
+    {
+        GUITexture t = g.GetComponent<GUITexture>();
+        if (t != null && t.enabled && g.inScene && t.texture != null) Console.WriteLine("  hud " + g.name + ": " + t.texture.name);
+    }
+    // the enemies in front of the enabled camera, at the GUI point where it shows them, with their distance from the gun
+    GameObject view = Engine.Objects.Find(g => g.inScene && g.camera != null && g.camera.enabled), gun = GameObject.Find("shaftMain");
+    foreach (GameObject g in Engine.Objects)
+    {
+        if (view == null || !g.inScene || Array.IndexOf(new[] { "enemy", "panther", "tiger", "bunker" }, g.tag) < 0) continue;
+        Vector3 v = view.camera.WorldToViewportPoint(g.transform.position);
+        if (v.z > 0) Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  enemy {0} ({1:F0},{2:F0}) {3:F0}", g.name, v.x * Screen.width, (1 - v.y) * Screen.height, gun == null ? 0 : Vector3.Distance(g.transform.position, gun.transform.position)));
     }
     for (int i = 0, n; i < Engine.Events.Count; i += n)
     {

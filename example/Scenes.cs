@@ -56,6 +56,22 @@ public static class Scenes
                 q.textures[7] = Tex("loadingBackground"); q.textures[8] = Tex("quoteFrame");
                 q.fonts = new[] { new Font("quoteFontSmall"), new Font("quoteFontLarge") };
                 break;
+            case 20:
+                var h = Add<howtoPlay>(Obj("howtoPlay")); h.custSkin = new GUISkin();
+                h.scrollTextures = Texs("howtoFrame", "howtoScrollBar", "howtoText");
+                break;
+            case 21:
+                var g = Obj("loading"); Add<GUIText>(g);
+                var ld = Add<loading>(g); ld.textures = new Texture[9]; ld.textures[8] = Tex("loadingBackground");
+                break;
+            case 22:
+                Add<artillery>(Obj("shaftMain")).enabled = false;
+                Add<levelDecider>(Obj("levelDecider")).levelStateTextures = Texs("resultBackground", "resultBoard", "resultButton");
+                break;
+            case 23:
+                var sky = Add<Logic>(Obj("Logic")); sky.skyNameGuiText = Add<GUIText>(Obj("skyName"));
+                sky.skies = new[] { new Material { name = "Sunny Skybox" }, new Material { name = "Overcast Skybox" }, new Material { name = "Night Skybox" } };
+                break;
             default: if (level >= 8 && level <= 19) Mission(level - 7); break;
         }
     }

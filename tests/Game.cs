@@ -24,14 +24,6 @@ static class Game
 		Engine.Load(scene);
 	}
 
-	// An empty scene, for the pages that no scene of the example holds.
-	public static void Empty()
-	{
-		Start(0);
-		Engine.SceneLoader = null;
-		Engine.Load(0);
-	}
-
 	// A mission's battle with its briefing and mission details clicked away.
 	public static artillery Battle(int mission, int seed = 1)
 	{

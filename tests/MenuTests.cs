@@ -78,11 +78,7 @@ public class MenuTests
 	[Fact]
 	public void Job05_HowToPlayScrollsFromFiveAndEscapeLoadsTheSplash()
 	{
-		Game.Empty();
-		GameObject page = new GameObject("howto");
-		howtoPlay h = page.AddComponent<howtoPlay>();
-		h.custSkin = new GUISkin();
-		h.scrollTextures = new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
+		Game.Start(20);
 		Game.Step();
 		var textures = Game.Drawn("texture");
 		float paneY = Screen.height / 2 - 288 * Screen.height / 920f;
@@ -118,10 +114,10 @@ public class MenuTests
 	{
 		Game.Start(5);
 		level_select select = Game.Get<level_select>();
-		Input.SetAxis("Mouse X", 1);
+		Input.touches = new[] { new Touch { deltaPosition = new Vector2(10, 0), phase = TouchPhase.Moved } };
 		Game.Run(0.5f);
 		Assert.True(select.posX < 0 && select.audio.isPlaying);
-		Input.SetAxis("Mouse X", 0);
+		Input.touches = new Touch[0];
 		Game.Step();
 		Assert.False(select.audio.isPlaying);
 		Game.Key("escape");
@@ -160,10 +156,7 @@ public class MenuTests
 	[Fact]
 	public void Job08_LoadingPageLoadsAboutAfterTwoSeconds()
 	{
-		Game.Empty();
-		GameObject page = new GameObject("loading");
-		page.AddComponent<GUIText>();
-		page.AddComponent<loading>().textures = new Texture[9];
+		Game.Start(21);
 		Game.Run(1.9f);
 		Assert.False(Game.Loaded(3));
 		Game.Run(0.2f);

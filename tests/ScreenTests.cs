@@ -139,20 +139,18 @@ public class ScreenTests
 	[Fact]
 	public void Job31_SkyViewerShowsTheNextSkyOnFireOrJumpAndEscapeFreesTheCursor()
 	{
-		Game.Empty();
-		Logic viewer = new GameObject("sky").AddComponent<Logic>();
-		viewer.skies = new[] { new Material { name = "dawn" }, new Material { name = "noon" }, new Material { name = "night" } };
-		viewer.skyNameGuiText = new GameObject("skyName").AddComponent<GUIText>();
+		Game.Start(23);
 		Game.Step();
-		Assert.Equal("dawn", viewer.skyNameGuiText.text);
+		Logic viewer = Game.Get<Logic>();
+		Assert.Equal(viewer.skies[0].name, viewer.skyNameGuiText.text);
 		Assert.True(Screen.lockCursor && !Screen.showCursor);
 		Game.Key("mouse 0");
 		Assert.Same(viewer.skies[1], RenderSettings.skybox);
-		Assert.Equal("noon", viewer.skyNameGuiText.text);
+		Assert.Equal(viewer.skies[1].name, viewer.skyNameGuiText.text);
 		Game.Key("space");
 		Game.Key("space");
 		Assert.Same(viewer.skies[0], RenderSettings.skybox);
-		Assert.Equal("dawn", viewer.skyNameGuiText.text);
+		Assert.Equal(viewer.skies[0].name, viewer.skyNameGuiText.text);
 		Game.Key("escape");
 		Assert.True(!Screen.lockCursor && Screen.showCursor);
 	}
@@ -160,12 +158,8 @@ public class ScreenTests
 	[Fact]
 	public void Job32_ResultScreenShowsThePantherAndBunkerScoresAndItsButtonLoadsTheMenu()
 	{
-		Game.Empty();
-		artillery gun = new GameObject("shaftMain").AddComponent<artillery>();
-		gun.enabled = false;
-		gun.objectsDemolished = new[] { 9, 5, 7, 2, 0, 0 };
-		levelDecider screen = new GameObject("result").AddComponent<levelDecider>();
-		screen.levelStateTextures = new[] { Tex("resultBackground"), Tex("resultBoard"), Tex("resultButton") };
+		Game.Start(22);
+		Game.Script<artillery>("shaftMain").objectsDemolished = new[] { 9, 5, 7, 2, 0, 0 };
 		Game.Step();
 		Assert.Equal(new[] { "30", "5", "30", "2" }, Game.Drawn("label").ConvertAll(d => d.text));
 		Game.Press("resultButton");
@@ -202,5 +196,4 @@ public class ScreenTests
 	}
 
 	static GameObject Prefab(string name) { return Engine.Objects.Find(g => g.isPrefab && g.name == name); }
-	static Texture2D Tex(string name) { return new Texture2D(1, 1) { name = name }; }
 }

@@ -87,15 +87,13 @@ namespace UnityEngine
 	public static class Input
 	{
 		static HashSet<string> held = new HashSet<string>(), before = new HashSet<string>();
-		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition { get; set; }
 		public static Touch[] touches { get; set; } = new Touch[0];
 		public static int touchCount { get { return touches == null ? 0 : touches.Length; } }
 
-		internal static void Clear() { held.Clear(); before.Clear(); axes.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
+		internal static void Clear() { held.Clear(); before.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
 		internal static void EndFrame() { before = new HashSet<string>(held); }
 		public static void Hold(string key, bool down) { if (down) held.Add(key); else held.Remove(key); }
-		public static void SetAxis(string axis, float value) { axes[axis] = value; }
 
 		static string Name(KeyCode k) { return k == KeyCode.Mouse0 ? "mouse 0" : k.ToString().ToLower(); }
 		static string Button(string b) { return b == "Fire1" ? "mouse 0" : b == "Jump" ? "space" : b; }
@@ -107,7 +105,8 @@ namespace UnityEngine
 		public static bool GetButtonDown(string button) { return GetKeyDown(Button(button)); }
 		public static bool GetMouseButton(int button) { return GetKey("mouse " + button); }
 		public static bool GetMouseButtonUp(int button) { return GetKeyUp("mouse " + button); }
-		public static float GetAxis(string axis) { float v; return axes.TryGetValue(axis, out v) ? v : 0; }
+		// Only "Mouse X" is asked for: as on a phone, the mouse follows the first touch's move in the frame.
+		public static float GetAxis(string axis) { return axis == "Mouse X" && touchCount > 0 && touches[0].phase == TouchPhase.Moved ? touches[0].deltaPosition.x : 0; }
 		public static Touch GetTouch(int index) { return touches[index]; }
 	}
 }
