@@ -68,9 +68,10 @@ void Show(string command)
     }
     // the enemies in front of the enabled camera, at the GUI point where it shows them, with their distance from the gun
     GameObject view = Engine.Objects.Find(g => g.inScene && g.camera != null && g.camera.enabled), gun = GameObject.Find("shaftMain");
-    foreach (GameObject g in Engine.Objects)
+    string[] enemyTags = { "enemy", "panther", "tiger", "bunker" };
+    if (view != null) foreach (GameObject g in Engine.Objects)
     {
-        if (view == null || !g.inScene || Array.IndexOf(new[] { "enemy", "panther", "tiger", "bunker" }, g.tag) < 0) continue;
+        if (!g.inScene || Array.IndexOf(enemyTags, g.tag) < 0) continue;
         Vector3 v = view.camera.WorldToViewportPoint(g.transform.position);
         if (v.z > 0) Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  enemy {0} ({1:F0},{2:F0}) {3:F0}", g.name, v.x * Screen.width, (1 - v.y) * Screen.height, gun == null ? 0 : Vector3.Distance(g.transform.position, gun.transform.position)));
     }
