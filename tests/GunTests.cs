@@ -111,6 +111,9 @@ public class GunTests
 		Vector3 v = GameObject.Find("smokeGrenade(Clone)").rigidbody.velocity;
 		Assert.Equal(1, v.y / new Vector3(v.x, 0, v.z).magnitude, 1);
 		Assert.Equal(3, gun.startWeapons[0]);
+		Aim(gun, "smokeButton", new Vector3(0, 0, 3));
+		Assert.Equal(2, gun.startWeapons[0]);
+		Game.Run(1);
 		Aim(gun, "molotovButton", new Vector3(30, 0, 120));
 		Assert.Equal(1, Count("molotov(Clone)"));
 		Assert.Equal(0, gun.startWeapons[1]);

@@ -14,7 +14,13 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		Vector3 v;
+		// As in Unity, a velocity that is not finite is refused with a line naming the object.
+		public Vector3 velocity
+		{
+			get { return v; }
+			set { if (float.IsFinite(value.x) && float.IsFinite(value.y) && float.IsFinite(value.z)) v = value; else Debug.Log("Rigidbody.velocity of " + name + " refused: " + value); }
+		}
 		public bool useGravity = true;
 		public float mass = 1, drag;
 		public Vector3 centerOfMass;
