@@ -45,6 +45,12 @@ public class EnemyTests
 		Game.Run(22);
 		Assert.False(a);
 		Assert.Equal(1, spawner.enemyVars[3]);
+		truck d = Game.Get<truck>();
+		d.lives = 1;
+		Object.Instantiate(gun.artiBullet, d.transform.position, Quaternion.identity);
+		Hit(d);
+		Assert.False(d);
+		Assert.Equal(3, gun.objectsDemolished[0]);
 	}
 
 	[Fact]
@@ -114,6 +120,11 @@ public class EnemyTests
 		Assert.False(exposed);
 		Assert.Equal(1, gun.objectsDemolished[1]);
 		Assert.Equal("1", gun.hitText[1].guiText.text);
+		hidden.lives = 1;
+		Object.Instantiate(gun.artiBullet, hidden.transform.position, Quaternion.identity);
+		Hit(hidden);
+		Assert.False(hidden);
+		Assert.Equal(2, gun.objectsDemolished[1]);
 	}
 
 	[Fact]

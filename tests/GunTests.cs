@@ -180,8 +180,10 @@ public class GunTests
 		Vector3 to = gun.target.position - bomber.position;
 		Assert.True(Vector3.Dot(new Vector3(bomber.forward.x, 0, bomber.forward.z).normalized, new Vector3(to.x, 0, to.z).normalized) > 0.99f);
 		float away = to.magnitude;
+		Vector3 from = bomber.position;
 		Game.Run(2);
 		Assert.True(Vector3.Distance(bomber.position, gun.target.position) < away);
+		Assert.True(Vector3.Dot((bomber.position - from).normalized, new Vector3(to.x, 0, to.z).normalized) > 0.99f);
 		Assert.True(bomb.position.y < 155 - 15);
 		Game.Run(15);
 		Assert.False(bomb);

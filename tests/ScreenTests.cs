@@ -87,6 +87,19 @@ public class ScreenTests
 		Assert.Equal(1, Time.timeScale);
 	}
 
+	[Fact]
+	public void Job28_ResumeBringsTheTruckEnginesBack()
+	{
+		Game.Battle(1);
+		Game.Run(6);
+		AudioSource engine = Game.Get<truck>().audio;
+		Assert.True(engine.isPlaying);
+		Game.Key("escape");
+		Game.Step();
+		Game.Press("pauseResumeButton");
+		Assert.True(engine.isPlaying && !engine.mute);
+	}
+
 	[Theory]
 	[InlineData("rateNowButton", "yes")]
 	[InlineData("rateLaterButton", "no")]

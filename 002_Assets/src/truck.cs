@@ -156,7 +156,7 @@ public class truck : MonoBehaviour
 	{
 		if(collision.gameObject.tag == "artishell")
 		{
-			lives--;
+			if(lives > 0) lives--;
 			Destroy(collision.gameObject);
 		}
 		

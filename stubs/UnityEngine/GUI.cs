@@ -27,10 +27,14 @@ namespace UnityEngine
 		public GUIStyle verticalScrollbarThumb = new GUIStyle();
 	}
 
+	public enum EventType { Repaint }
+
+	// The stand-in calls OnGUI once a frame, a pass that both takes the input and draws: its repaint.
 	public class Event
 	{
 		static readonly Event now = new Event();
 		public static Event current { get { return now; } }
+		public EventType type { get { return EventType.Repaint; } }
 	}
 
 	public class GUIText : Behaviour

@@ -121,7 +121,7 @@ public class pauseScreen : MonoBehaviour {
 				for (var i = 0; i < currentObjectsTrucks.Length; i++){
 					if((AudioSource)currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
 						if(currentObjectsTrucks[i].audio.isPlaying){
-							currentObjectsTrucks[i].audio.Pause();	
+							currentObjectsTrucks[i].audio.mute=true;	
 						}
 					}
 				}

@@ -22,7 +22,7 @@ public class smokeParticleScript : MonoBehaviour {
 		}
 		if(Time.time>=incrementTime && particleEmitter.minEmission<=20){
 			particleEmitter.maxEmission=(particleEmitter.maxEmission+1);
-			incrementTime=(Time.time+incrementTime);
+			incrementTime=(Time.time+0.5f);
 		}
 	
 		if(Time.time>=emitStopTime){

@@ -109,7 +109,7 @@ public class ChaseArtilleryPanther2:MonoBehaviour{
 	}
 	public virtual void OnCollisionEnter(Collision e){
 		if(e.gameObject.tag=="artishell"){
-			lives-=1;
+			if(lives > 0) lives-=1;
 				ContactPoint visitor = e.contacts[0];
 			    Quaternion rotation = Quaternion.FromToRotation(Vector3.up, visitor.normal);
                 Vector3 point = visitor.point;

@@ -57,7 +57,7 @@ public class createEnemies2:MonoBehaviour{
 					break;
 					default:{
 						int z=1;
-						while(z<3){
+						while(z<4){
 							switch (randWP[z-1]==0) {
 								case true:{
 									

@@ -60,7 +60,7 @@ public class loading : MonoBehaviour{
          "There is nothing to fear but fear itself - Franklin D Roosevelt" // 23
 						,7, 189, 220}};
 		
-		randVal = Random.Range(0,22);
+		randVal = Random.Range(0,23);
 
 		pauseTime = Time.time + 2;
 						

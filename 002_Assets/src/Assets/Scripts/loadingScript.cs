@@ -52,7 +52,7 @@ public class loadingScript : MonoBehaviour{
 						,"There is nothing to fear but fear itself - Franklin D Roosevelt" // 22
 						};
 						
-		randVal = Random.Range(0,22);
+		randVal = Random.Range(0,23);
 
 		var setting = true;
 
@@ -68,7 +68,7 @@ public class loadingScript : MonoBehaviour{
 			picture = 4;
 		}else if(setting == randVal <=18){
 			picture = 5;
-		}else if(setting == randVal <=21){
+		}else if(setting == randVal <=22){
 			picture = 6;
 		}
 		pauseTime = Time.time + 10;

@@ -80,6 +80,7 @@ public class intro  : MonoBehaviour
             if(GUI.Button(new Rect(scrWidth/2 + 250 * ratioW, scrHeight - 115 * ratioH, 266 * ratioW, 80 * ratioH), scrollTextures[6]))
             {
                 audioStatus = 4;
+                running = true;
                 audio.Play();
             }
         }else if(audioStatus == 4 && audio.isPlaying){

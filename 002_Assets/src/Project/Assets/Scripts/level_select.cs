@@ -60,11 +60,11 @@ public class level_select  : MonoBehaviour
         GUI.skin = butStyle;
         Event e = Event.current;
 
-        if(mouseState == "Pos")
+        if(mouseState == "Pos" && e.type == EventType.Repaint)
         {
             if(posX >= (-500*rationW)*12+Screen.width)
             {posX -= 4;backX -= 0.4f;}
-            }else if(mouseState == "Neg"){
+            }else if(mouseState == "Neg" && e.type == EventType.Repaint){
             if(posX >0);
             else
                 posX += 4;

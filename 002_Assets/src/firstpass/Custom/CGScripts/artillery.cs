@@ -470,11 +470,11 @@ public class artillery : MonoBehaviour
       flag = true;
     else
       flag = false;
-    if (objectsDemolished[2] >= objectsDemolished[5])
+    if (flag && objectsDemolished[2] >= objectsDemolished[5])
       flag = true;
     else
       flag = false;
-    if (objectsDemolished[3] >= objectsDemolished[6])
+    if (flag && (objectsDemolished.Length <= 6 || objectsDemolished[3] >= objectsDemolished[6]))
       flag = true;
     else
       flag = false;

@@ -12,14 +12,14 @@ public class bomberScript : MonoBehaviour
     Destroy(gameObject, 20);
     targetZone = GameObject.Find("smokeMover").transform;
     transform.LookAt(targetZone);
-    var rotation = transform.localRotation;
+    var rotation = transform.localEulerAngles;
     rotation.x = 0;
-    transform.localRotation = rotation;
+    transform.localEulerAngles = rotation;
     transform.TransformDirection(transform.forward);
   }
 
   public virtual void Update()
   {
-    transform.Translate(transform.forward * 80 * Time.deltaTime);
+    transform.Translate(Vector3.forward * 80 * Time.deltaTime);
   }
 }
