@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Serialization;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class artillery : MonoBehaviour
@@ -57,60 +56,35 @@ public class artillery : MonoBehaviour
     }
     missionState[3] = GameObject.Find("A.T.Gun").transform;
 
-    float width = 227 * ratio[0];
     var gunInset = missionState[3].guiTexture.pixelInset;
-    gunInset.width = width;
+    gunInset.width = 227 * ratio[0];
+    gunInset.height = 95 * ratio[1];
+    gunInset.x = Screen.width - 227 * ratio[0];
+    gunInset.y = Screen.height - 95 * ratio[1];
     missionState[3].guiTexture.pixelInset = gunInset;
-    float height = 95 * ratio[1];
-    var gunInset1 = missionState[3].guiTexture.pixelInset;
-    gunInset1.height = height;
-    missionState[3].guiTexture.pixelInset = gunInset1;
-    float x = Screen.width - 227 * ratio[0];
-    var gunInset2 = missionState[3].guiTexture.pixelInset;
-    gunInset2.x = x;
-    missionState[3].guiTexture.pixelInset = gunInset2;
-    float y = Screen.height - 95 * ratio[1];
-    var gunInset3 = missionState[3].guiTexture.pixelInset;
-    gunInset3.y = y;
-    missionState[3].guiTexture.pixelInset = gunInset3;
     touchedState = 1;
     weaponsTransforms[3] = GameObject.Find("bomberStart").transform;
     level = PlayerPrefs.GetInt("startLevel") - 7;
     levelStart();
 
 
-    var i = 1;
+    var row = 1;
     for (var j = 0; j <= 3; j++)
       if (hitText[j] != null)
       {
-        var i1 = 189 * ratio[0];
         var pixelInset = hitText[j].guiTexture.pixelInset;
-        pixelInset.width = i1;
+        pixelInset.width = 189 * ratio[0];
+        pixelInset.height = 47 * ratio[1];
+        pixelInset.x = -Screen.width / 2;
+        pixelInset.y = -(50 * ratio[1] * row);
         hitText[j].guiTexture.pixelInset = pixelInset;
-        var i2 = 47 * ratio[1];
-        var pixelInset1 = hitText[j].guiTexture.pixelInset;
-        pixelInset1.height = i2;
-        hitText[j].guiTexture.pixelInset = pixelInset1;
-        var i3 = -Screen.width / 2;
-        var pixelInset2 = hitText[j].guiTexture.pixelInset;
-        pixelInset2.x = i3;
-        hitText[j].guiTexture.pixelInset = pixelInset2;
-        
-        var i4 = -(50 * ratio[1] * i);
-        var pixelInset3 = hitText[j].guiTexture.pixelInset;
-        pixelInset3.y = i4;
-        hitText[j].guiTexture.pixelInset = pixelInset3;
-        var i5 = -Screen.width / 2 + 145 * ratio[0];
         var pixelOffset = hitText[j].guiText.pixelOffset;
-        pixelOffset.x = i5;
-        hitText[j].guiText.pixelOffset = pixelOffset;
+        pixelOffset.x = -Screen.width / 2 + 145 * ratio[0];
         hitText[j].guiText.fontSize = 20;
-        var i6 = -26 * ratio[1] - 50 * ratio[1] * (i - 1);
-        var pixelOffset1 = hitText[j].guiText.pixelOffset;
-        pixelOffset1.y = i6;
-        hitText[j].guiText.pixelOffset = pixelOffset1;
+        pixelOffset.y = -26 * ratio[1] - 50 * ratio[1] * (row - 1);
+        hitText[j].guiText.pixelOffset = pixelOffset;
 
-        i++;
+        row++;
       }
 
     displayScores();
@@ -123,12 +97,12 @@ public class artillery : MonoBehaviour
     {
       if (weaponsTransforms[5].childCount < 3)
       {
-        var i = Vector3.Distance(transform.position, target.position);
-        if (!(i > objectsDemolished[5]) && startWeapons[0] > 0)
+        var distance = Vector3.Distance(transform.position, target.position);
+        if (!(distance > objectsDemolished[5]) && startWeapons[0] > 0)
         {
           startWeapons[0] = startWeapons[0] - 1;
-          var transform1 = (Transform)Instantiate(weaponsTransforms[0], initialPos.transform.position, Quaternion.identity);
-          transform1.rigidbody.velocity = BallisticVel(target, 45);
+          var smokeGrenade = (Transform)Instantiate(weaponsTransforms[0], initialPos.transform.position, Quaternion.identity);
+          smokeGrenade.rigidbody.velocity = BallisticVel(target, 45);
         }
         touchedState = 1;
         return;
@@ -138,12 +112,12 @@ public class artillery : MonoBehaviour
     {
       if (Input.GetMouseButtonUp(0) && touchedState == 6)
       {
-        var i = Vector3.Distance(transform.position, target.position);
-        if (!(i > objectsDemolished[4]) && startWeapons[1] > 0)
+        var distance = Vector3.Distance(transform.position, target.position);
+        if (!(distance > objectsDemolished[4]) && startWeapons[1] > 0)
         {
           startWeapons[1] = startWeapons[1] - 1;
-          var transform1 = (Transform)Instantiate(weaponsTransforms[1], initialPos.transform.position, Quaternion.identity);
-          transform1.rigidbody.velocity = BallisticVel(target, 45);
+          var molotov = (Transform)Instantiate(weaponsTransforms[1], initialPos.transform.position, Quaternion.identity);
+          molotov.rigidbody.velocity = BallisticVel(target, 45);
         }
         touchedState = 1;
         return;
@@ -151,8 +125,8 @@ public class artillery : MonoBehaviour
 
       if (Input.GetMouseButtonUp(0) && touchedState == 7)
       {
-        var i = Vector3.Distance(transform.position, target.position);
-        if (!(i > objectsDemolished[4]) && startWeapons[2] > 0)
+        var distance = Vector3.Distance(transform.position, target.position);
+        if (!(distance > objectsDemolished[4]) && startWeapons[2] > 0)
         {
           Vector3 targetEnd;
           if (PlayerPrefs.GetInt("startLevel") == 17)
@@ -161,7 +135,7 @@ public class artillery : MonoBehaviour
               targetEnd = new Vector3(target.position.x, 5 + target.position.y + 150, target.position.z);
           startWeapons[2] = startWeapons[2] - 1;
 
-          var transform1 = (Transform)Instantiate(weaponsTransforms[2], weaponsTransforms[3].position,
+          Instantiate(weaponsTransforms[2], weaponsTransforms[3].position,
             Quaternion.identity);
           Instantiate(weaponsTransforms[4], targetEnd, Quaternion.identity);
         }
@@ -179,28 +153,27 @@ public class artillery : MonoBehaviour
     if (isCompleted == 2)
     {
        // Highest completed level so far
-       var earnedStars = PlayerPrefs.GetInt("levelCompleted");
+       var completedLevel = PlayerPrefs.GetInt("levelCompleted");
        // Save this level if it is at least as far
-       if (earnedStars <= level)
+       if (completedLevel <= level)
       {
           PlayerPrefs.SetInt("levelCompleted", level);
 	      PlayerPrefs.Save();
       }
         Time.timeScale = 0;
-        var transform = (Transform)Instantiate(missionState[0], this.transform.position, Quaternion.identity);
-        var missionSuccess = (missionSuccess)transform.GetComponent(typeof(missionSuccess));
-        missionSuccess.scores[0] = objectsDemolished[0];
-        missionSuccess.scores[1] = objectsDemolished[1];
-        missionSuccess.scores[2] = objectsDemolished[2];
-        missionSuccess.scores[3] = objectsDemolished[3];
+        var successScreen = (Transform)Instantiate(missionState[0], transform.position, Quaternion.identity);
+        var success = (missionSuccess)successScreen.GetComponent(typeof(missionSuccess));
+        success.scores[0] = objectsDemolished[0];
+        success.scores[1] = objectsDemolished[1];
+        success.scores[2] = objectsDemolished[2];
+        success.scores[3] = objectsDemolished[3];
         Destroy(gameObject.GetComponent(typeof(maxRot)));
         isCompleted = 3;
     }
     else if (isCompleted == 1)
     {
       Time.timeScale = 0;
-      var transform = (Transform)Instantiate(missionState[1], this.transform.position, Quaternion.identity);
-      var missionFailed = (missionFailed)transform.GetComponent(typeof(missionFailed));
+      Instantiate(missionState[1], transform.position, Quaternion.identity);
       Destroy(gameObject.GetComponent(typeof(maxRot)));
       isCompleted = 3;
     }
@@ -217,15 +190,11 @@ public class artillery : MonoBehaviour
     if (e.gameObject.tag == "rpg") artiHits = artiHits - 3;
 
 
-    var vector = (Vector2)camFPS.WorldToViewportPoint(transform.position);
-    var num = vector.x;
+    var viewportPoint = camFPS.WorldToViewportPoint(transform.position);
     var position = crossTexture.transform.position;
-    position.x = num;
+    position.x = viewportPoint.x;
+    position.y = viewportPoint.y;
     crossTexture.transform.position = position;
-    var num2 = vector.y;
-    var vector4 = crossTexture.transform.position;
-    vector4.y = num2;
-    crossTexture.transform.position = vector4;
   }
   
   public virtual Vector3 BallisticVel(Transform target, float angle)
@@ -313,18 +282,18 @@ public class artillery : MonoBehaviour
     if (hitText[3] != null) hitText[3].guiText.text = objectsDemolished[3].ToString();
   }
 
-  public virtual void calculateFirePower(int num)
+  public virtual void calculateFirePower(int bunkerBonus)
   {
     if (doubleHit[0] >= 2)
     {
       
-      fire fire_ = (fire) firePoint.GetComponent(typeof(fire));
-        float fireSpeed = fire_.fireMechanism[2];
+      fire gunFire = (fire) firePoint.GetComponent(typeof(fire));
+        float fireSpeed = gunFire.fireMechanism[2];
 
         if (fireSpeed >= levelBasedSpeed(level))
         {
             fireSpeed = fireSpeed - fireSpeed * 0.1f;
-            fire_.fireMechanism[2] = fireSpeed;
+            gunFire.fireMechanism[2] = fireSpeed;
             statusDisplay(6, statusAudio[0]);
         }
       
@@ -334,13 +303,13 @@ public class artillery : MonoBehaviour
     if (doubleHit[1] >= 1)
     {
       statusDisplay(6, statusAudio[0]);
-        fire fire_ = (fire) firePoint.GetComponent(typeof(fire));
-        float fireSpeed = fire_.fireMechanism[2];
+        fire gunFire = (fire) firePoint.GetComponent(typeof(fire));
+        float fireSpeed = gunFire.fireMechanism[2];
 
         if (fireSpeed >= levelBasedSpeed(level))
         {
             fireSpeed = fireSpeed - fireSpeed * 0.1f;
-            fire_.fireMechanism[2] = fireSpeed;
+            gunFire.fireMechanism[2] = fireSpeed;
         }
         
       doubleHit[1] = 0;
@@ -364,7 +333,7 @@ public class artillery : MonoBehaviour
       }
     }
 
-    if (num == 1 && startWeapons[1] <= 6)
+    if (bunkerBonus == 1 && startWeapons[1] <= 6)
     {
       startWeapons[1] = startWeapons[1] + 2;
       if (artiHits + 4 <= 14)
@@ -377,29 +346,26 @@ public class artillery : MonoBehaviour
     livesDisplay();
   }
 
-  public virtual void statusDisplay(int num, AudioClip aClip)
+  public virtual void statusDisplay(int textureIndex, AudioClip aClip)
   {
-    var transform1 = (Transform)Instantiate(statusText, new Vector3(0.5f, 0.94f, 1), Quaternion.identity);
-    var localScale = transform1.localScale;
+    var status = (Transform)Instantiate(statusText, new Vector3(0.5f, 0.94f, 1), Quaternion.identity);
+    var localScale = status.localScale;
     localScale.x = 0.21f;
-    transform1.localScale = localScale;
-    localScale = transform1.localScale;
     localScale.y = 0.03f;
-    transform1.localScale = localScale;
+    status.localScale = localScale;
 
-    transform1.audio.clip = aClip;
-    transform1.guiTexture.texture = fireButton[num];
-    transform1.audio.Play();
+    status.audio.clip = aClip;
+    status.guiTexture.texture = fireButton[textureIndex];
+    status.audio.Play();
 
     if (statusTexts[2] == null)
     {
       for (var i = 0; i <= 2; i++)
         if (statusTexts[i] == null)
         {
-          statusTexts[i] = transform1.transform;
-          var num1 = statusTexts[i].transform.position.y + i * 0.03f;
+          statusTexts[i] = status;
           var position = statusTexts[i].transform.position;
-          position.y = num1;
+          position.y += i * 0.03f;
           statusTexts[i].transform.position = position;
           break;
         }
@@ -409,54 +375,49 @@ public class artillery : MonoBehaviour
       Destroy(statusTexts[2].gameObject);
       statusTexts[2] = statusTexts[1].transform;
       statusTexts[1] = statusTexts[0].transform;
-      statusTexts[0] = transform1.transform;
+      statusTexts[0] = status;
       
       for (var j = 0; j <= 2; j++)
       {
         const float baseY = 0.94f;
-        var position1 = statusTexts[j].transform.position;
-        position1.y = baseY;
-        statusTexts[j].transform.position = position1;
-        var num2 = statusTexts[j].transform.position.y + j * 0.03f;
-        var position2 = statusTexts[j].transform.position;
-        position2.y = num2;
-        statusTexts[j].transform.position = position2;
+        var position = statusTexts[j].transform.position;
+        position.y = baseY + j * 0.03f;
+        statusTexts[j].transform.position = position;
       }
     }
   }
 
   public virtual void livesDisplay()
   {
-    var flag = true;
-    if (flag == (artiHits == 14))
+    if (artiHits == 14)
       missionState[3].guiTexture.texture = liveTexture[14];
-    else if (flag == (artiHits == 13))
+    else if (artiHits == 13)
       missionState[3].guiTexture.texture = liveTexture[0];
-    else if (flag == (artiHits == 12))
+    else if (artiHits == 12)
       missionState[3].guiTexture.texture = liveTexture[1];
-    else if (flag == (artiHits == 11))
+    else if (artiHits == 11)
       missionState[3].guiTexture.texture = liveTexture[2];
-    else if (flag == (artiHits == 10))
+    else if (artiHits == 10)
       missionState[3].guiTexture.texture = liveTexture[3];
-    else if (flag == (artiHits == 9))
+    else if (artiHits == 9)
       missionState[3].guiTexture.texture = liveTexture[4];
-    else if (flag == (artiHits == 8))
+    else if (artiHits == 8)
       missionState[3].guiTexture.texture = liveTexture[5];
-    else if (flag == (artiHits == 7))
+    else if (artiHits == 7)
       missionState[3].guiTexture.texture = liveTexture[6];
-    else if (flag == (artiHits == 6))
+    else if (artiHits == 6)
       missionState[3].guiTexture.texture = liveTexture[7];
-    else if (flag == (artiHits == 5))
+    else if (artiHits == 5)
       missionState[3].guiTexture.texture = liveTexture[8];
-    else if (flag == (artiHits == 4))
+    else if (artiHits == 4)
       missionState[3].guiTexture.texture = liveTexture[9];
-    else if (flag == (artiHits == 3))
+    else if (artiHits == 3)
       missionState[3].guiTexture.texture = liveTexture[10];
-    else if (flag == (artiHits == 2))
+    else if (artiHits == 2)
       missionState[3].guiTexture.texture = liveTexture[11];
-    else if (flag == (artiHits == 1))
+    else if (artiHits == 1)
       missionState[3].guiTexture.texture = liveTexture[12];
-    else if (flag == artiHits <= 0)
+    else if (artiHits <= 0)
     {
       missionState[3].guiTexture.texture = liveTexture[13];
       if (isCompleted == 0) isCompleted = 1;
@@ -465,44 +426,32 @@ public class artillery : MonoBehaviour
 
   public virtual void checkGameState()
   {
-    bool flag;
-    if (objectsDemolished[1] >= objectsDemolished[4])
-      flag = true;
-    else
-      flag = false;
-    if (flag && objectsDemolished[2] >= objectsDemolished[5])
-      flag = true;
-    else
-      flag = false;
-    if (flag && (objectsDemolished.Length <= 6 || objectsDemolished[3] >= objectsDemolished[6]))
-      flag = true;
-    else
-      flag = false;
-    if (flag) isCompleted = 2;
+    if (objectsDemolished[1] >= objectsDemolished[4]
+      && objectsDemolished[2] >= objectsDemolished[5]
+      && (objectsDemolished.Length <= 6 || objectsDemolished[3] >= objectsDemolished[6]))
+      isCompleted = 2;
   }
 
-  public virtual float levelBasedSpeed(System.Object levels)
+  public virtual float levelBasedSpeed(int levels)
   {
-    var obj = levels;
-    if (RuntimeServices.EqualityOperator(obj, 1)) return 3;
-    else if (RuntimeServices.EqualityOperator(obj, 2)) return 3;
-    else if (RuntimeServices.EqualityOperator(obj, 3)) return 3;
-    else if (RuntimeServices.EqualityOperator(obj, 4)) return 3;
-    else if (RuntimeServices.EqualityOperator(obj, 5)) return 2;
-    else if (RuntimeServices.EqualityOperator(obj, 6)) return 2;
-    else if (RuntimeServices.EqualityOperator(obj, 7)) return 1.8f;
-    else if (RuntimeServices.EqualityOperator(obj, 8)) return 1.5f;
-    else if (RuntimeServices.EqualityOperator(obj, 9)) return 2.2f;
-    else if (RuntimeServices.EqualityOperator(obj, 10)) return 1.5f;
-    else if (RuntimeServices.EqualityOperator(obj, 11)) return 1.5f;
-    else if (RuntimeServices.EqualityOperator(obj, 12)) return 1.5f;
+    if (levels == 1) return 3;
+    else if (levels == 2) return 3;
+    else if (levels == 3) return 3;
+    else if (levels == 4) return 3;
+    else if (levels == 5) return 2;
+    else if (levels == 6) return 2;
+    else if (levels == 7) return 1.8f;
+    else if (levels == 8) return 1.5f;
+    else if (levels == 9) return 2.2f;
+    else if (levels == 10) return 1.5f;
+    else if (levels == 11) return 1.5f;
+    else if (levels == 12) return 1.5f;
     else return 0;
   }
 
   public virtual void levelStart()
   {
-      var currentLevel = level;
-      if (currentLevel == 1)
+      if (level == 1)
       {
         startWeapons = new[] {2, 0, 0};
         doubleHit[3] = 0;
@@ -510,13 +459,13 @@ public class artillery : MonoBehaviour
         objectsDemolished = new[] {0, 0, 0, 0, 500, 200};
         return;
       }
-      else if (currentLevel == 2)
+      else if (level == 2)
       {
         startWeapons = new[] {2, 0, 0};
         objectsDemolished = new[] {0, 0, 0, 0, 500, 180};
         return;
       }
-      else if (currentLevel == 3)
+      else if (level == 3)
       {
         startWeapons = new[] {4, 1, 1};
         doubleHit[3] = 6;
@@ -524,7 +473,7 @@ public class artillery : MonoBehaviour
         objectsDemolished = new[] {0, 0, 0, 0, 400, 400};
         return;
       }
-      else if (currentLevel == 4)
+      else if (level == 4)
       {
         startWeapons = new[] {4, 2, 1};
         objectsDemolished = new[] {0, 0, 0, 0, 400, 200};
@@ -532,7 +481,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 5)
+      else if (level == 5)
       {
         startWeapons = new[] {4, 2, 2};
         objectsDemolished = new[] {0, 0, 0, 0, 400, 200};
@@ -540,7 +489,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 6)
+      else if (level == 6)
       {
         startWeapons = new[] {4, 3, 1};
         objectsDemolished = new[] {0, 0, 0, 0, 400, 200};
@@ -548,7 +497,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 7)
+      else if (level == 7)
       {
         startWeapons = new[] {5, 3, 2};
         objectsDemolished = new[] {0, 0, 0, 0, 400, 180};
@@ -556,7 +505,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 3;
         return;
       }
-      else if (currentLevel == 8)
+      else if (level == 8)
       {
         startWeapons = new[] {2, 2, 3};
         objectsDemolished = new[] {0, 0, 0, 0, 400, 180};
@@ -564,7 +513,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 9)
+      else if (level == 9)
       {
         startWeapons = new[] {2, 2, 1};
         objectsDemolished = new[] {0, 0, 0, 0, 600, 200};
@@ -572,7 +521,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 10)
+      else if (level == 10)
       {
         startWeapons = new[] {2, 1, 2};
         objectsDemolished = new[] {0, 0, 0, 0, 600, 200};
@@ -580,7 +529,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 4;
         return;
       }
-      else if (currentLevel == 11)
+      else if (level == 11)
       {
         startWeapons = new[] {2, 4, 3};
         objectsDemolished = new[] {0, 0, 0, 0, 450, 200};
@@ -588,7 +537,7 @@ public class artillery : MonoBehaviour
         doubleHit[4] = 5;
         return;
       }
-      else if (currentLevel == 12)
+      else if (level == 12)
       {
         startWeapons = new[] {2, 2, 2};
         objectsDemolished = new[] {0, 0, 0, 0, 600, 250};
