@@ -76,18 +76,16 @@ public class ChaseArtillery : MonoBehaviour {
 			float dist = Vector3.Distance(transform.position, Shaft.transform.position);
 			if(dist <= 500)
 			{
-				 var t =  Instantiate(Tracks[4],Shaft.position, Quaternion.identity);
+				Instantiate(Tracks[4],Shaft.position, Quaternion.identity);
 				Tracks[4] = null;
 				Destroy(Tracks[4]);
 				nearATGUN = true;
 			}		
 		}
 		//need to decide if it should move forward
-		float dist1;
 		Vector3 CurrPos = new Vector3();
 		if(currWayPoint != null)
 		{
-			dist1 = Vector3.Distance(transform.position, currWayPoint.position);
 			CurrPos = currWayPoint.InverseTransformPoint(transform.position);
 		}
 		trackSpeed();

@@ -44,12 +44,11 @@ public Transform ATGun;
 	// Update is called once per frame
 	void Update () {
 		rayHit = "none";
-	 	bool check = true;
-		if(check == (lives == 3))
+		if((lives == 3))
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[2]);
-			else if(check == (lives == 2))
+			else if((lives == 2))
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[1]);
-			else if(check == (lives == 1))
+			else if((lives == 1))
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[0]);
 			else if(lives <= 0)
 			{
@@ -73,18 +72,16 @@ public Transform ATGun;
 			float dist = Vector3.Distance(transform.position, Shaft.transform.position);
 			if(dist <= 500)
 			{
-				 var t =  Instantiate(Tracks[4],Shaft.position, Quaternion.identity);
+				Instantiate(Tracks[4],Shaft.position, Quaternion.identity);
 				Tracks[4] = null;
 				Destroy(Tracks[4]);
 				nearATGUN = true;
 			}		
 		}
 		//need to decide if it should move forward
-		float dist1;
 		Vector3 CurrPos = new Vector3();
 		if(currWayPoint)
 		{
-			dist1 = Vector3.Distance(transform.position, currWayPoint.position);
 			CurrPos = currWayPoint.InverseTransformPoint(transform.position);
 		}
 		trackSpeed();
@@ -286,7 +283,7 @@ public Transform ATGun;
 				currEC4.altWP[alterWP] = 0;
 				if(currEC4.enemyCount[0] <=0 && currEC4.enemyArray[0].childCount<=1)
 				{
-					currEC4.enemyCount[0] = Random.RandomRange(2,4);	
+					currEC4.enemyCount[0] = Random.Range(2,4);	
 				}
 			break;
 			case 5:

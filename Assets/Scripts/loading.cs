@@ -11,7 +11,6 @@ public class loading : MonoBehaviour{
 
 	public void Start () {
 		
-		loadTexts = new UnityScript.Lang.Array();
 		loadTexts = new object[][]{ new object[]{
 			         "As long as there are sovereign nations possessing great power, war is inevitable – Albert Einsteen", // 1
 		             	0, 180, 220}, new object[]{
@@ -75,9 +74,8 @@ public class loading : MonoBehaviour{
 	public void OnGUI() {
 		GUI.DrawTexture(new Rect(0, 0,  Screen.width, Screen.height), textures[8], ScaleMode.ScaleToFit, true, 0);
 		
-		var temp = -Screen.height / 2 + 80;
 		Vector2 offset = guiText.pixelOffset;
-		offset.y = temp;
+		offset.y = -Screen.height / 2 + 80;
 		guiText.pixelOffset = offset;
 		GUI.depth = 1;
 

@@ -197,7 +197,5 @@ namespace UnityEngine
 		public static int seed { set { rng = new System.Random(value); } }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		[Obsolete("Use Random.Range")]
-		public static int RandomRange(int min, int max) { return Range(min, max); }
 	}
 }
