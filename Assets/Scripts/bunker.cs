@@ -26,23 +26,17 @@ public class bunker:MonoBehaviour{
 		
 	}
 	public virtual void Update () {
-		bool time=true;
 		calculateLives();
 		
-		switch (!(Time.time<bunkerVars[3])) {
+		if(!(Time.time<bunkerVars[3])){
 			
-			case true:{
 				
-				switch (!fireObjects[1].renderer.enabled) {
-					case true:{
+				if(!fireObjects[1].renderer.enabled){
 						fireObjects[1].renderer.enabled=true;
-					}
-					break;
 				}
 				
-				switch (fireProjectile==time&&!(Time.time<bunkerVars[1])) {
+				if(fireProjectile&&!(Time.time<bunkerVars[1])){
 					
-					case true:{
 						
 						RaycastHit hit = new RaycastHit();
 						if(Physics.Raycast(fireObjects[0].position,fireObjects[0].forward,out hit,600)&&hit.collider.tag=="Player"){
@@ -52,61 +46,39 @@ public class bunker:MonoBehaviour{
 						bunkerVars[1]=(int)(Time.time+bunkerVars[2]);
 							}
 						bunkerEnabled=true;
-					}
-					break;
 				}
-			}
-			break;
 		}
 	}
 	public virtual void OnCollisionEnter(Collision e){
-		switch (e.gameObject.tag=="artishell"&&bunkerEnabled) {
+		if(e.gameObject.tag=="artishell"&&bunkerEnabled){
 			
-			case true:{	
 				bunkerVars[0]-=1;
-			}
-			break;
 		}
 		
 	}
 	public virtual void calculateLives(){
-		bool time=true;
-		switch (fireProjectile) {
+		if(fireProjectile){
 		
-		case true:{
-			switch (time==(bunkerVars[0]<=6&&bunkerVars[0]>4)) {
+			if((bunkerVars[0]<=6&&bunkerVars[0]>4)){
 				
-				case true:{
-					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[2]);}
-				break;
-				default:{}
-				break;
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[2]);
 			}
 			
-			switch (time==(bunkerVars[0]<=4&&bunkerVars[0]>2)) {
+			if((bunkerVars[0]<=4&&bunkerVars[0]>2)){
 				
 				
-				case true:{
-					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[1]);}
-				break;
-				default:{}
-				break;
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[1]);
 			}
 			
-			switch (time==(bunkerVars[0]<=2&&bunkerVars[0]>0)) {
+			if((bunkerVars[0]<=2&&bunkerVars[0]>0)){
 				
 				
-				case true:{
-					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[0]);}
-				break;
-				default:{}
-				break;
+					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[0]);
 			}
 			
-			switch (time==bunkerVars[0]<=0) {
-				case true:{
+			if(bunkerVars[0]<=0){
 					Destroy(fireObjects[1].gameObject);
-					Destroy((bunker)gameObject.GetComponent(typeof(bunker)));
+					Destroy(gameObject.GetComponent(typeof(bunker)));
 					fireProjectile=false;
 					
 					artillery fortDestroyed=(artillery)fireObjects[3].gameObject.GetComponent(typeof(artillery));
@@ -119,33 +91,25 @@ public class bunker:MonoBehaviour{
 					atDestroyBunker(fortDestroyed.level);
 				
 					Transform burning=(Transform)Instantiate(fireObjects[4],transform.position, Quaternion.identity);
-					float temp4=burning.position.y+.5f;
-					Vector3 temp3=burning.position;
-					temp3.y=temp4;
-					burning.position=temp3;
+					Vector3 burningPosition=burning.position;
+					burningPosition.y+=.5f;
+					burning.position=burningPosition;
 					burning.parent=transform;
 					
 					transform.parent=null;
-					Destroy((bunker)gameObject.GetComponent(typeof(bunker)));
-				}
-				break;
+					Destroy(gameObject.GetComponent(typeof(bunker)));
 			}
 			
-		}
-			break;
-			default:{}
-			break;
 		
 		}
 		}
-	public virtual void atDestroyBunker(object level){
-		if(object.Equals(level,5)){
+	public virtual void atDestroyBunker(int level){
+		if(level==5){
 			createEnemies5 createTemp=(createEnemies5)GameObject.Find("Main Camera").GetComponent(typeof(createEnemies5));
 		}
-		else if(!object.Equals(level,8)){
+		else if(level!=8){
 			return;
 		}
 		createEnemies8 createTemp8=(createEnemies8)GameObject.Find("Main Camera").GetComponent(typeof(createEnemies8));
 	}
-	public virtual void Main(){}
 }

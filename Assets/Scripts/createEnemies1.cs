@@ -30,62 +30,42 @@ public class createEnemies1:MonoBehaviour{
 	}
 	public virtual void Update () {
 		
-		Transform instancetemp1=default(Transform);
-		switch (!(Time.time<time)) {
+		Transform instanceTruck=null;
+		if(!(Time.time<time)){
 			
-			case true:{
 				
-				switch (parentTruck.childCount<=1) {
-					case true:{
+				if(parentTruck.childCount<=1){
 						enemyVars[2]=1;	
-					}
-					break;
 				}
 				
-		switch (enemyVars[1]<12&&enemyVars[2]==1) {
+		if(enemyVars[1]<12&&enemyVars[2]==1){
 			
 		
-			case true:{
-				switch (enemyVars[0]>0) {
-					case true:{
-						instancetemp1=(Transform)Instantiate(enemyTruck,enemyPositions[1],Quaternion.Euler(0,164.432f,0));
-					}
-					break;
+				if(enemyVars[0]>0){
+						instanceTruck=(Transform)Instantiate(enemyTruck,enemyPositions[1],Quaternion.Euler(0,164.432f,0));
 				}
 				
-				truck wayspoints=(truck)instancetemp1.GetComponent(typeof(truck));
+				truck truckScript=(truck)instanceTruck.GetComponent(typeof(truck));
 				
 				
-				switch (secondWP==enemyVars[0]) {
-					case true:{
-					wayspoints.randomPosition=3;
-					}
-					break;
-					default:{
-					wayspoints.randomPosition=1;
-					}
-					break;
+				if(secondWP==enemyVars[0]){
+					truckScript.randomPosition=3;
+					}else{
+					truckScript.randomPosition=1;
 				}
 				
-				instancetemp1.parent=parentTruck;
+				instanceTruck.parent=parentTruck;
 				enemyVars[1]+=1;
 				enemyVars[0]-=1;
 				time=Time.time+8;
 				
-				switch (enemyVars[0]==0) {
-					case true:{
+				if(enemyVars[0]==0){
 						enemyVars[2]=0;
 						enemyVars[0]=3;
 				
 						secondWP=Random.Range(1,4);
-					}
-					break;
 				}
 			}
-			break;
-			}
-			}
-			break;
 			
 			
 		}
@@ -93,13 +73,12 @@ public class createEnemies1:MonoBehaviour{
 		if(enemyVars[3]>=5){
 				artillery scores=(artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
 				scores.isCompleted=1;
-				Destroy((createEnemies1)gameObject.GetComponent(typeof(createEnemies1)));
+				Destroy(gameObject.GetComponent(typeof(createEnemies1)));
 		}
 		else if(enemyVars[1]>=12&&parentTruck.childCount<=0&&enemyVars[3]<5){
 				artillery scores=(artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
 				scores.isCompleted=2;
-				Destroy((createEnemies1)gameObject.GetComponent(typeof(createEnemies1)));
+				Destroy(gameObject.GetComponent(typeof(createEnemies1)));
 		}
 	}
-	public virtual void Main(){}
 }

@@ -14,10 +14,6 @@ public class createEnemies2:MonoBehaviour{
 	
 	
 	public float time;
-	public createEnemies2(){
-		
-		
-	}
 	public virtual void Start () {
 		
 		Instantiate(strategyMenu,new Vector3(.5f ,.5f,5),Quaternion.identity);
@@ -34,103 +30,77 @@ public class createEnemies2:MonoBehaviour{
 	}
 	public virtual void Update () {
 		
-		switch (!(Time.time<time)) {
+		if(!(Time.time<time)){
 		
-		case true:{
 		
-	switch (enemyVars[2]==1&&!(Time.time<time)&&enemyMain[2].childCount<2) {
-			case true:{
+	if(enemyVars[2]==1&&!(Time.time<time)&&enemyMain[2].childCount<2){
 				
 		
 		int wpDirection=0;
 		bool createEnemy=false;
 		
-		switch (wpDirection==0) {
-			case true:{
+		if(wpDirection==0){
 						wpDirection=Random.Range(1,4);
-				switch (randWP[wpDirection-1]==0) {
+				if(randWP[wpDirection-1]==0){
 					
-					case true:{
 						randWP[wpDirection-1]=1;
 						createEnemy=true;
-					}
-					break;
-					default:{
+					}else{
 						int z=1;
 						while(z<4){
-							switch (randWP[z-1]==0) {
-								case true:{
+							if(randWP[z-1]==0){
 									
 									createEnemy=true;
 									wpDirection=z;
 									randWP[z-1]=1;
 									z=3;
-								}
-								break;
 							}
 							z+=1;
 						}
-					}
-					break;
 				}
-			}
-			break;
 		}		 	
 
-		switch (wpDirection>0) {
+		if(wpDirection>0){
 			
-			case true:{
 		
-		switch (createEnemy) {
-			case true:{
+		if(createEnemy){
 				
 				Transform wayPoints=(enemyMain[0].transform.Find("wayPointsP")).transform;
 		
 				Transform instanceEnemy=(Transform)Instantiate(enemy[0],enemyPositions,Quaternion.Euler(0,164.432f,0));
 				instanceEnemy.parent=enemyMain[2];
 			
-				ChaseArtilleryPanther testWayPoints=(ChaseArtilleryPanther)instanceEnemy.GetComponent(typeof(ChaseArtilleryPanther));
-				testWayPoints.wayPoints(wayPoints,3,wpDirection);
-				testWayPoints.alterWP=wpDirection;
+				ChaseArtilleryPanther panther=(ChaseArtilleryPanther)instanceEnemy.GetComponent(typeof(ChaseArtilleryPanther));
+				panther.wayPoints(wayPoints,3,wpDirection);
+				panther.alterWP=wpDirection;
 				
 				time=Time.time+10;
 				enemyVars[2]=4;
 				
-				switch (enemyVars[0]<=0) {
+				if(enemyVars[0]<=0){
 					
-					case true:{
 						enemyVars[0]=3;
-					}
-					break;
 				}
 				
-			}
-			break;
 		}
 		
 		
-			}
-			break;
 		}
 		
-			}
-			break;
 		}
 		
 		
 		
-		switch (createEnemies&&!(Time.time<time)) {
+		if(createEnemies&&!(Time.time<time)){
 		
-			case true:{
-				switch (enemyVars[0]>0&&enemyVars[1]>0) {
+				if(enemyVars[0]>0&&enemyVars[1]>0){
 				
-					case true:{
 				
 						Transform instanceTruck=(Transform)Instantiate(enemy[1],enemyPositions,Quaternion.Euler(0,164.432f,0));
 						
-						truck wayspoints=(truck)instanceTruck.GetComponent(typeof(truck));
+						truck truckScript=(truck)instanceTruck.GetComponent(typeof(truck));
 				
-						wayspoints.randomPosition=2;
+						truckScript.randomPosition=2;
 						
 						instanceTruck.parent=enemyMain[1];
 						enemyVars[0]-=1;
@@ -138,25 +108,16 @@ public class createEnemies2:MonoBehaviour{
 						
 						time=Time.time+10;
 						
-						switch (enemyVars[2]>1) {
+						if(enemyVars[2]>1){
 							
-							case true:{
 								
 								enemyVars[2]-=1;
 								
-							}
-							break;
 						}
-					}
-					break;
-					default:{
+					}else{
 						createEnemies=false;
 				
-					}
-					break;
 				}
-			}
-			break;
 			
 			
 		}
@@ -166,16 +127,13 @@ public class createEnemies2:MonoBehaviour{
 				
 				scores.isCompleted=1;
 			
-				Destroy((createEnemies2)gameObject.GetComponent(typeof(createEnemies2)));
+				Destroy(gameObject.GetComponent(typeof(createEnemies2)));
 		}
 		else if(enemyVars[1]<=0&&enemyMain[1].childCount<=0&&enemyMain[2].childCount<=0){
 				artillery scores=(artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
 				scores.isCompleted=2;
-				Destroy((createEnemies2)gameObject.GetComponent(typeof(createEnemies2)));
+				Destroy(gameObject.GetComponent(typeof(createEnemies2)));
 		}
-			}
-			break;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -13,15 +13,12 @@ public class enemyBullet:MonoBehaviour{
 	}
 	public virtual void OnCollisionEnter(Collision e){
 		
-		switch (e.gameObject.tag=="Player") {
+		if(e.gameObject.tag=="Player"){
 			
-			case true:{
 				artillery scripts=(artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
 			
 				scripts.artiHits-=1;
 				scripts.livesDisplay();
-			}
-			break;
 			
 		}
 		
@@ -30,5 +27,4 @@ public class enemyBullet:MonoBehaviour{
 		Instantiate(explosions[1],exp,Quaternion.identity);
 		Destroy(gameObject);
 	}
-	public virtual void Main(){}
 }

@@ -14,24 +14,20 @@ public class rpgDestroy:MonoBehaviour{
 	}
 	public virtual void OnCollisionEnter(Collision e){
 		
-		switch (e.gameObject.tag=="Player") {
+		if(e.gameObject.tag=="Player"){
 			
-			case true:{
 				artillery scripts=(artillery)GameObject.Find("shaftMain").GetComponent(typeof(artillery));
 			
 				scripts.artiHits-=2;
 				scripts.livesDisplay();
-			}
-			break;
 			
 		}
 		
-		ContactPoint visitor=e.contacts[0];
-		Transform instanceFire=(Transform)Instantiate(firePrefab,visitor.point,Quaternion.identity);
+		ContactPoint contact=e.contacts[0];
+		Instantiate(firePrefab,contact.point,Quaternion.identity);
 		projectileParticle.parent=(GameObject.Find("particles")).transform;
 		projectileParticle.particleEmitter.emit=false;
 		Destroy(gameObject);
 		
 	}
-	public virtual void Main(){}
 }
