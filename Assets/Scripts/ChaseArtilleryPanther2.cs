@@ -110,9 +110,9 @@ public class ChaseArtilleryPanther2:MonoBehaviour{
 	public virtual void OnCollisionEnter(Collision e){
 		if(e.gameObject.tag=="artishell"){
 			if(lives > 0) lives-=1;
-				ContactPoint visitor = e.contacts[0];
-			    Quaternion rotation = Quaternion.FromToRotation(Vector3.up, visitor.normal);
-                Vector3 point = visitor.point;
+				ContactPoint contact = e.contacts[0];
+			    Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
+                Vector3 point = contact.point;
 			Transform instanceFire=(Transform)Instantiate(flames,point,rotation);
 			instanceFire.parent=transform;
 			Destroy(e.gameObject);
@@ -130,5 +130,4 @@ public class ChaseArtilleryPanther2:MonoBehaviour{
 		}
 		}
 	}
-	public virtual void Main(){}
 }

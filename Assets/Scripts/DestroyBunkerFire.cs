@@ -11,5 +11,4 @@ public class DestroyBunkerFire:MonoBehaviour{
 	public virtual void Update () {
 		if(!(Time.time<time)) particleEmitter.emit=false;
 	}
-	public virtual void Main(){}
 }

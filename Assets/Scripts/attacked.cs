@@ -9,23 +9,21 @@ public class attacked:MonoBehaviour{
 	
 	public virtual void Update () {
 	if(lives<10){
-		bool time=true;
-		
-		if(time==(lives>=6)){
+		if((lives>=6)){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[2]);
 		}
-		else if(time==(lives>=3)){
+		else if((lives>=3)){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[1]);
 		}
-		else if(time==(lives>0)){
+		else if((lives>0)){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[0]);
 		}
-		else if(time==(lives<=0)){
+		else if((lives<=0)){
 				
 				Destroy(transform.FindChild("Colliders").transform.FindChild("Cylinder002").gameObject);
 				Destroy(livesIndic.gameObject);
 				Transform col=transform.FindChild("Colliders");
-				Destroy((attacked)gameObject.GetComponent(typeof(attacked)));
+				Destroy(gameObject.GetComponent(typeof(attacked)));
 				for(int i=1;i<col.childCount;i++){
 					GameObject child=col.FindChild("Cube"+i).gameObject;
 					Destroy(child.GetComponent("attackedBuilding"));
@@ -34,5 +32,4 @@ public class attacked:MonoBehaviour{
 		}
 		}
 	}
-	public virtual void Main(){}
 }

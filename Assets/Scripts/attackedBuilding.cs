@@ -19,5 +19,4 @@ public class attackedBuilding:MonoBehaviour{
 			temp.lives-=1;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -18,5 +18,4 @@ public class attackedHole:MonoBehaviour{
 		temp.lives=0;
 		}
 	}
-	public virtual void Main(){}
 }

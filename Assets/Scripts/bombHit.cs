@@ -15,12 +15,10 @@ public class bombHit : MonoBehaviour
       createExplosions(i, 3, explosions);
       var hitInfo = new RaycastHit();
       if (Physics.Raycast(explosions.position, -Vector3.up, out hitInfo))
-        if ((bool)hitInfo.collider)
+        if (hitInfo.collider)
         {
-          var point = hitInfo.point;
-          var num = point.y;
           var position = explosions.position;
-          position.y = num;
+          position.y = hitInfo.point.y;
           explosions.position = position;
         }
     }
@@ -34,13 +32,13 @@ public class bombHit : MonoBehaviour
 
   public virtual void createExplosions(int current, int total, Transform objects)
   {
-    var num = 360f / total * current;
+    var angle = 360f / total * current;
     var position = objects.position;
-    position.x = transform.position.x + 40 * Mathf.Sin(num * Mathf.Deg2Rad);
+    position.x = transform.position.x + 40 * Mathf.Sin(angle * Mathf.Deg2Rad);
     objects.position = position;
 
     position = objects.position;
-    position.z = transform.position.z + 40 * Mathf.Cos(num * Mathf.Deg2Rad);
+    position.z = transform.position.z + 40 * Mathf.Cos(angle * Mathf.Deg2Rad);
     objects.position = position;
   }
 }

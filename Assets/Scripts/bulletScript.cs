@@ -13,7 +13,7 @@ public class bulletScript : MonoBehaviour
      	ContactPoint contact       = e.contacts[0];
         Quaternion rotation        = Quaternion.identity;
         Vector3 position           = contact.point;
-        var fireExplosion          = Instantiate(flames, position, rotation);
+        Instantiate(flames, position, rotation);
         Destroy(this.gameObject);
 
     }

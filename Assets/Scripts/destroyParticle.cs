@@ -8,5 +8,4 @@ public class destroyParticle:MonoBehaviour{
 	public virtual void Awake () {
 		Destroy(gameObject,15);
 	}
-	public virtual void Main(){}
 }

@@ -19,5 +19,4 @@ public class destroyedRemove:MonoBehaviour{
 	public virtual void Update () {
 		if(!(Time.time<=sTime)) transform.FindChild("tankFire").particleEmitter.emit=false;
 	}
-	public virtual void Main(){}
 }

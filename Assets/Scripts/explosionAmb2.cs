@@ -11,5 +11,4 @@ public class explosionAmb2:MonoBehaviour{
 		audio.clip=explosion[randExplosion];
 		Destroy(gameObject,audio.clip.length);
 	}
-	public virtual void Main(){}
 }

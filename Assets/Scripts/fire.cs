@@ -48,7 +48,6 @@ public class fire : MonoBehaviour
     }
     void Update()
     {
-        bool someVariable = true;
         // If the screen is touched
         foreach (Touch touch in Input.touches) {
             bool hit = fireObject.HitTest(touch.position);
@@ -65,16 +64,16 @@ public class fire : MonoBehaviour
         }
         
         if((Input.GetKeyUp(KeyCode.Space) && fireMechanism[1] <= Time.time && fireMechanism[3] == 0) 
-            || (enableFire == someVariable && fireMechanism[1] <= Time.time))
+            || (enableFire && fireMechanism[1] <= Time.time))
         {
             audio.Play();
             // Create the Bullet from the Bullet Prefab
             var bullet         = (Rigidbody)Instantiate(artiBullet, transform.position, transform.rotation);
             // Add velocity to the bullet
-            bullet.velocity    = transform.TransformDirection(Vector3.forward * fireMechanism[0]);;
+            bullet.velocity    = transform.TransformDirection(Vector3.forward * fireMechanism[0]);
 
             // Create the fire effect from the bullet prefab
-            var fireSource = Instantiate(artiFire, transform.position, transform.rotation);
+            Instantiate(artiFire, transform.position, transform.rotation);
             transform.parent.audio.Play();
             // increments time of Firing
             fireMechanism[1] = Time.time + fireMechanism[2];

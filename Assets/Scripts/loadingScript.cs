@@ -54,21 +54,19 @@ public class loadingScript : MonoBehaviour{
 						
 		randVal = Random.Range(0,23);
 
-		var setting = true;
-
-		if(setting == (randVal == 0)){
+		if((randVal == 0)){
 			picture = 0;
-		}else if(setting == randVal <=5){
+		}else if(randVal <=5){
 			picture = 1;
-		}else if(setting == randVal <=6){
+		}else if(randVal <=6){
 			picture = 2;
-		}else if(setting == randVal <=8){
+		}else if(randVal <=8){
 			picture = 3;
-		}else if(setting == (randVal == 9)){
+		}else if((randVal == 9)){
 			picture = 4;
-		}else if(setting == randVal <=18){
+		}else if(randVal <=18){
 			picture = 5;
-		}else if(setting == randVal <=22){
+		}else if(randVal <=22){
 			picture = 6;
 		}
 		pauseTime = Time.time + 10;

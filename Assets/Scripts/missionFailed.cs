@@ -8,7 +8,6 @@ public class missionFailed : MonoBehaviour {
 	public GameObject[] currentObjects;
 	public GameObject[] currentObjectsTigers;
 	void Start () {
-		artillery AG=(artillery)(GameObject.Find("shaftMain").GetComponent(typeof(artillery)));
 		fire firing=(fire)(GameObject.Find("Sphere").GetComponent(typeof(fire)));
 		firing.fireMechanism[3]=1;
 		firing.fireObject.guiTexture.enabled=false;
@@ -45,7 +44,7 @@ public class missionFailed : MonoBehaviour {
 				GameObject[]currentObjects;
 				currentObjects=GameObject.FindGameObjectsWithTag("panther");
 				for (var i = 0; i < currentObjects.Length; i++){
-					if((AudioSource)currentObjects[i].GetComponent(typeof(AudioSource))){
+					if(currentObjects[i].GetComponent(typeof(AudioSource))){
 						if(currentObjects[i].audio.isPlaying){
 							currentObjects[i].audio.mute=true;	
 						}
@@ -61,7 +60,7 @@ public class missionFailed : MonoBehaviour {
 				GameObject[]currentObjectsTigers;
 				currentObjectsTigers=GameObject.FindGameObjectsWithTag("tiger");
 				for (var i = 0; i < currentObjectsTigers.Length; i++){
-					if((AudioSource)currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
 						if(currentObjectsTigers[i].audio.isPlaying){
 							currentObjectsTigers[i].audio.mute=true;	
 						}
@@ -77,7 +76,7 @@ public class missionFailed : MonoBehaviour {
 			   GameObject[]currentObjectsTrucks;
 					   currentObjectsTrucks=GameObject.FindGameObjectsWithTag("enemy");
 				for (var i = 0; i < currentObjectsTrucks.Length; i++){
-					if((AudioSource)currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
 						if(currentObjectsTrucks[i].audio.isPlaying){
 							currentObjectsTrucks[i].audio.Pause();	
 						}
@@ -90,7 +89,7 @@ public class missionFailed : MonoBehaviour {
 		if(GameObject.Find("Main Camera")){
 				
 			GameObject	backgroundAudio=GameObject.Find("Main Camera");
-			if((AudioSource)backgroundAudio.GetComponent(typeof(AudioSource))){
+			if(backgroundAudio.GetComponent(typeof(AudioSource))){
 					backgroundAudio.audio.Pause();
 				}
 			}

@@ -22,8 +22,6 @@ public class missionSuccess : MonoBehaviour {
 		
 		ratioW=Screen.width*1.0f/1440;
 		ratioH=Screen.height*1.0f/920;		
-		ratioW=Screen.width*1.0f/1440;
-		ratioH=Screen.height*1.0f/920;		
 		
 		
 	}

@@ -85,7 +85,7 @@ public class pauseScreen : MonoBehaviour {
 
 				GameObject[] currentObjects=GameObject.FindGameObjectsWithTag("panther");
 				for (var i = 0; i < currentObjects.Length; i++){
-					if((AudioSource)currentObjects[i].GetComponent(typeof(AudioSource))){
+					if(currentObjects[i].GetComponent(typeof(AudioSource))){
 						if(currentObjects[i].audio.isPlaying){
 							currentObjects[i].audio.mute=true;	
 						}
@@ -103,7 +103,7 @@ public class pauseScreen : MonoBehaviour {
 				
 				GameObject[] currentObjectsTigers=GameObject.FindGameObjectsWithTag("tiger");
 				for (var i = 0; i < currentObjectsTigers.Length; i++){
-					if((AudioSource)currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
 						if(currentObjectsTigers[i].audio.isPlaying){
 							currentObjectsTigers[i].audio.mute=true;	
 						}
@@ -119,7 +119,7 @@ public class pauseScreen : MonoBehaviour {
 			   GameObject[]currentObjectsTrucks;
 					   currentObjectsTrucks=GameObject.FindGameObjectsWithTag("enemy");
 				for (var i = 0; i < currentObjectsTrucks.Length; i++){
-					if((AudioSource)currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
 						if(currentObjectsTrucks[i].audio.isPlaying){
 							currentObjectsTrucks[i].audio.mute=true;	
 						}
@@ -132,7 +132,7 @@ public class pauseScreen : MonoBehaviour {
 		if(GameObject.Find("Main Camera")){
 				
 			GameObject	backgroundAudio=GameObject.Find("Main Camera");
-			if((AudioSource)backgroundAudio.GetComponent(typeof(AudioSource))){
+			if(backgroundAudio.GetComponent(typeof(AudioSource))){
 					backgroundAudio.audio.Pause();
 				}
 			}
@@ -146,7 +146,7 @@ public class pauseScreen : MonoBehaviour {
 
 				GameObject[] currentObjects=GameObject.FindGameObjectsWithTag("panther");
 				for (var i = 0; i < currentObjects.Length; i++){
-					if((AudioSource)currentObjects[i].GetComponent(typeof(AudioSource))){	
+					if(currentObjects[i].GetComponent(typeof(AudioSource))){	
 						Debug.Log(currentObjects[i].name);
 							currentObjects[i].audio.mute=false;	
 					}
@@ -163,7 +163,7 @@ public class pauseScreen : MonoBehaviour {
 				
 				GameObject[] currentObjectsTigers=GameObject.FindGameObjectsWithTag("tiger");
 				for (var i = 0; i < currentObjectsTigers.Length; i++){
-					if((AudioSource)currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTigers[i].GetComponent(typeof(AudioSource))){
 							currentObjectsTigers[i].audio.mute=false;	
 						}
 					}
@@ -178,7 +178,7 @@ public class pauseScreen : MonoBehaviour {
 			   GameObject[]currentObjectsTrucks;
 					   currentObjectsTrucks=GameObject.FindGameObjectsWithTag("enemy");
 				for (var i = 0; i < currentObjectsTrucks.Length; i++){
-					if((AudioSource)currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
+					if(currentObjectsTrucks[i].GetComponent(typeof(AudioSource))){
 							currentObjectsTrucks[i].audio.mute=false;	
 						}
 					}
@@ -189,7 +189,7 @@ public class pauseScreen : MonoBehaviour {
 		if(GameObject.Find("Main Camera")){
 				
 			GameObject	backgroundAudio=GameObject.Find("Main Camera");
-			if((AudioSource)backgroundAudio.GetComponent(typeof(AudioSource))){
+			if(backgroundAudio.GetComponent(typeof(AudioSource))){
 						backgroundAudio.audio.Play();
 				}
 			}

@@ -8,7 +8,7 @@ public class ratingScreen : MonoBehaviour {
 	public GUISkin skinUI;
 	public Transform sound;
 	void Start () {
-		Transform effectSound=(Transform)Instantiate(sound,new Vector3(.5f,.5f,1),Quaternion.identity);
+		Instantiate(sound,new Vector3(.5f,.5f,1),Quaternion.identity);
 		ratio[0]=Screen.width*1.0f/1440;
 		ratio[1]=Screen.height*1.0f/920;
 		ratio[2]=Screen.width/2;

@@ -16,5 +16,4 @@ public class rotatePanther:MonoBehaviour{
 		
 		
 	}
-	public virtual void Main(){}
 }

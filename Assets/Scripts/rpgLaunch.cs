@@ -10,5 +10,4 @@ public class rpgLaunch:MonoBehaviour{
 	public virtual void Update () {
 		
 	}
-	public virtual void Main(){}
 }

@@ -27,7 +27,7 @@ public class strategyScreen : MonoBehaviour {
 	
 		GUI.skin=cSkin;
 		if(GUI.Button (new Rect (500*ratio[0],780 *ratio[1],437*ratio[0], 108*ratio[1]),button)){
-            Instantiate(objectives[2],new Vector3(0,0,0),Quaternion.identity); 
+            Instantiate(objectives[2],Vector3.zero,Quaternion.identity); 
 			Destroy(this.gameObject);
 		
 		}

@@ -193,8 +193,7 @@ public class truck : MonoBehaviour
 		
 		if(smokeParent.transform.childCount > 0){
 			foreach(Transform child in smokeParent){
-				Transform thisChild = (Transform)child;
-				Vector3 dirToEnemy = thisChild.transform.position - transform.position;
+				Vector3 dirToEnemy = child.transform.position - transform.position;
 				
 				dirToEnemy.y = 0;
 				
@@ -209,7 +208,7 @@ public class truck : MonoBehaviour
 		Quaternion rotation = Quaternion.LookRotation(currWayPoint.position - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation,rotation,0.5f * Time.deltaTime);
 		
-		if(wpScreenPos.magnitude <= 10 && rayHit == "none" && speed >= 10 && wpScreenPos.magnitude <= 10 && rayHit == "none"){
+		if(wpScreenPos.magnitude <= 10 && rayHit == "none" && speed >= 10){
 			speed = speed - 0.1f;
 		}
 		
