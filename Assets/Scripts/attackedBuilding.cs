@@ -15,8 +15,8 @@ public class attackedBuilding:MonoBehaviour{
 		if(e.gameObject.tag=="artishell"){
 			
 			GameObject parentMain=transform.parent.transform.parent.gameObject;
-			attacked temp=(attacked)parentMain.GetComponent(typeof(attacked));
-			temp.lives-=1;
+			attacked building=(attacked)parentMain.GetComponent(typeof(attacked));
+			building.lives-=1;
 		}
 	}
 }

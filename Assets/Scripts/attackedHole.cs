@@ -14,8 +14,8 @@ public class attackedHole:MonoBehaviour{
 		if(e.gameObject.tag=="artishell"){
 		
 		Transform parentMain=transform.parent.transform.parent;
-		attacked temp=(attacked)parentMain.gameObject.GetComponent(typeof(attacked));
-		temp.lives=0;
+		attacked building=(attacked)parentMain.gameObject.GetComponent(typeof(attacked));
+		building.lives=0;
 		}
 	}
 }

@@ -88,16 +88,16 @@ public class createEnemies11 : MonoBehaviour
 			if(enemyCount[2] < 6){
 				Transform bunks = enemyArray[3].transform.FindChild("bunker" + enemyCount[2]);
 				((bunker)bunks.GetComponent(typeof(bunker))).enabled = true;
-				bunker sBB = (bunker)bunks.GetComponent(typeof(bunker));
-				sBB.fireProjectile = true;
-				sBB.bunkerVars[3] = (int)(Time.time + 10);
+				bunker bunkerScript = (bunker)bunks.GetComponent(typeof(bunker));
+				bunkerScript.fireProjectile = true;
+				bunkerScript.bunkerVars[3] = (int)(Time.time + 10);
 				enemyCount[2]++;
 				
 				bunks = enemyArray[3].transform.FindChild("bunker" + enemyCount[2]);
 				((bunker)bunks.GetComponent(typeof(bunker))).enabled = true;
-				sBB = (bunker)bunks.GetComponent(typeof(bunker));
-				sBB.fireProjectile = true;
-				sBB.bunkerVars[3] = (int)(Time.time + 10);
+				bunkerScript = (bunker)bunks.GetComponent(typeof(bunker));
+				bunkerScript.fireProjectile = true;
+				bunkerScript.bunkerVars[3] = (int)(Time.time + 10);
 				enemyCount[2]++;
 			}
 		}

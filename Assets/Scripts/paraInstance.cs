@@ -108,9 +108,9 @@ public class paraInstance : MonoBehaviour{
 						continue;
 						
 					if(buildings.gameObject.GetComponent<attacked>()){
-						attacked attakedScript = buildings.gameObject.GetComponent<attacked>();
+						attacked attackedScript = buildings.gameObject.GetComponent<attacked>();
 						
-						attakedScript.lives = 0;		
+						attackedScript.lives = 0;		
 						if(buildings.transform.FindChild("Plane002")){
 							Destroy(buildings.transform.FindChild("Plane002").gameObject);
 						}
