@@ -432,20 +432,20 @@ public class artillery : MonoBehaviour
       isCompleted = 2;
   }
 
-  public virtual float levelBasedSpeed(int levels)
+  public virtual float levelBasedSpeed(int currentLevel)
   {
-    if (levels == 1) return 3;
-    else if (levels == 2) return 3;
-    else if (levels == 3) return 3;
-    else if (levels == 4) return 3;
-    else if (levels == 5) return 2;
-    else if (levels == 6) return 2;
-    else if (levels == 7) return 1.8f;
-    else if (levels == 8) return 1.5f;
-    else if (levels == 9) return 2.2f;
-    else if (levels == 10) return 1.5f;
-    else if (levels == 11) return 1.5f;
-    else if (levels == 12) return 1.5f;
+    if (currentLevel == 1) return 3;
+    else if (currentLevel == 2) return 3;
+    else if (currentLevel == 3) return 3;
+    else if (currentLevel == 4) return 3;
+    else if (currentLevel == 5) return 2;
+    else if (currentLevel == 6) return 2;
+    else if (currentLevel == 7) return 1.8f;
+    else if (currentLevel == 8) return 1.5f;
+    else if (currentLevel == 9) return 2.2f;
+    else if (currentLevel == 10) return 1.5f;
+    else if (currentLevel == 11) return 1.5f;
+    else if (currentLevel == 12) return 1.5f;
     else return 0;
   }
 
