@@ -44,11 +44,11 @@ public Transform ATGun;
 	// Update is called once per frame
 	void Update () {
 		rayHit = "none";
-		if((lives == 3))
+		if(lives == 3)
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[2]);
-			else if((lives == 2))
+			else if(lives == 2)
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[1]);
-			else if((lives == 1))
+			else if(lives == 1)
 				livesObject.GetComponent<Renderer>().material.SetTexture("_MainTex", live[0]);
 			else if(lives <= 0)
 			{

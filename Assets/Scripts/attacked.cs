@@ -9,16 +9,16 @@ public class attacked:MonoBehaviour{
 	
 	public virtual void Update () {
 	if(lives<10){
-		if((lives>=6)){
+		if(lives>=6){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[2]);
 		}
-		else if((lives>=3)){
+		else if(lives>=3){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[1]);
 		}
-		else if((lives>0)){
+		else if(lives>0){
 			livesIndic.renderer.material.SetTexture("_MainTex",livesTextures[0]);
 		}
-		else if((lives<=0)){
+		else if(lives<=0){
 				
 				Destroy(transform.FindChild("Colliders").transform.FindChild("Cylinder002").gameObject);
 				Destroy(livesIndic.gameObject);

@@ -59,18 +59,18 @@ public class bunker:MonoBehaviour{
 	public virtual void calculateLives(){
 		if(fireProjectile){
 		
-			if((bunkerVars[0]<=6&&bunkerVars[0]>4)){
+			if(bunkerVars[0]<=6&&bunkerVars[0]>4){
 				
 					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[2]);
 			}
 			
-			if((bunkerVars[0]<=4&&bunkerVars[0]>2)){
+			if(bunkerVars[0]<=4&&bunkerVars[0]>2){
 				
 				
 					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[1]);
 			}
 			
-			if((bunkerVars[0]<=2&&bunkerVars[0]>0)){
+			if(bunkerVars[0]<=2&&bunkerVars[0]>0){
 				
 				
 					fireObjects[1].renderer.material.SetTexture("_MainTex",liveTextures[0]);

@@ -54,7 +54,7 @@ public class loadingScript : MonoBehaviour{
 						
 		randVal = Random.Range(0,23);
 
-		if((randVal == 0)){
+		if(randVal == 0){
 			picture = 0;
 		}else if(randVal <=5){
 			picture = 1;
@@ -62,7 +62,7 @@ public class loadingScript : MonoBehaviour{
 			picture = 2;
 		}else if(randVal <=8){
 			picture = 3;
-		}else if((randVal == 9)){
+		}else if(randVal == 9){
 			picture = 4;
 		}else if(randVal <=18){
 			picture = 5;
